@@ -1,0 +1,25 @@
+using System;
+using UnityEngine;
+using CodeStage.AntiCheat.ObscuredTypes;
+
+namespace WildWestSaga
+{
+    [Serializable]
+    public class ProfitBoosterData
+    {
+        public int ClicksToSpeedCooldown;
+        public long BoosterDurationInTicks;
+        public long LastProfitSurgeTs;
+        public bool IsBought;
+
+        public DateTime GetExpirationDateTime()
+        {
+            // Expiry is the last surge plus the duration in ticks, plus ClicksToSpeedCooldown
+            // seconds. For example, 36,000,000,000 ticks (1 h) with a cooldown of 30 gives 1 h 30
+            // s.
+            DateTime nowDate = new DateTime(LastProfitSurgeTs + BoosterDurationInTicks);
+            nowDate = nowDate.AddSeconds(ClicksToSpeedCooldown);
+            return nowDate;
+        }
+    }
+}
