@@ -234,6 +234,9 @@ namespace WildWestSaga {
 
             Achievements.AchievementsManager.Instance.Initialise();
 
+            LoadMaps();
+            LoadCards();
+
             initialise();
             checkUser();
 
@@ -270,6 +273,11 @@ namespace WildWestSaga {
             }
 
             dailyLogInHandler.Update();
+
+            if (System.DateTime.UtcNow.Ticks >= nextTsToSave) {
+                nextTsToSave = System.DateTime.UtcNow.Ticks + saveFreqInSec * System.TimeSpan.TicksPerSecond;
+                saveState(getFileName(LAST_SAVE));
+            }
         }
 
         void LateUpdate() {

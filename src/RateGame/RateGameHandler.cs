@@ -43,6 +43,23 @@ namespace WildWestSaga.RateGame
 			}
 		}
 
+		private void Start()
+		{
+			repeat = ObscuredPrefs.GetInt(PREFS_NAME, 0);
+			popUp.RatePressedEvent += onRatePressed;
+			gm.ResetEvent += onReset;
+			scheduleCheck(30);
+		}
+
+		private void OnApplicationFocus(bool hasFocus)
+		{
+			if (hasFocus && showThanksOnReturn)
+			{
+				showThanksOnReturn = false;
+				grantRateReward();
+			}
+		}
+
 		private void grantRateReward()
 		{
 			// Guards against the reward being granted twice within a session.

@@ -1,0 +1,144 @@
+// The start: builds the game's scene, runs its frames and reads the player's input as typed commands.
+// Settings: GAME_SERVER_URL (the server stand-in's base address) and PREFS_DIR (where the prefs are kept).
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using WildWestSaga;
+using WildWestSaga.WindowHandlers;
+
+namespace Play
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            Start(Environment.GetEnvironmentVariable("GAME_SERVER_URL"), DataDir());
+            string line;
+            while (!EngineLoop.QuitRequested && (line = Console.ReadLine()) != null)
+            {
+                try
+                {
+                    if (!Command(line))
+                        break;
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine((e.InnerException ?? e).Message);
+                }
+            }
+            EngineLoop.SendApplicationQuit();
+            return 0;
+        }
+
+        public static string DataDir()
+        {
+            for (string dir = AppContext.BaseDirectory; dir != null; dir = Path.GetDirectoryName(dir))
+                if (Directory.Exists(Path.Combine(dir, "src", "Data")))
+                    return Path.Combine(dir, "src", "Data");
+            return Path.Combine("src", "Data");
+        }
+
+        // Points the game at the server before anything runs, builds the scene and runs its first frame.
+        public static GameManager Start(string serverUrl, string dataDir)
+        {
+            if (!string.IsNullOrEmpty(serverUrl))
+            {
+                serverUrl = serverUrl.TrimEnd('/') + "/";
+                GameManager.BASE_URL = serverUrl;
+                GameManager.BASE_ASSETS_URL = serverUrl;
+            }
+            GameManager gm = Scene.Build(dataDir);
+            EngineLoop.Frame();
+            return gm;
+        }
+
+        // One typed line; false when the player quits.
+        public static bool Command(string line)
+        {
+            string[] words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0)
+                return true;
+            string rest = words.Length > 1 ? words[1] : "";
+            switch (words[0])
+            {
+                case "click":
+                    click(rest);
+                    break;
+                case "type":
+                    string[] parts = rest.Split(' ', 2);
+                    string[] target = parts[0].Split('.');
+                    var input = (InputField)find(target[0]).GetType().GetField(target[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(find(target[0]));
+                    input.text = parts.Length > 1 ? parts[1] : "";
+                    break;
+                case "key":
+                    EngineLoop.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), rest));
+                    break;
+                case "wait":
+                    EngineLoop.Run(float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture));
+                    return !EngineLoop.QuitRequested;
+                case "pause":
+                    EngineLoop.SendApplicationFocus(false);
+                    EngineLoop.SendApplicationPause(true);
+                    break;
+                case "resume":
+                    EngineLoop.SendApplicationPause(false);
+                    EngineLoop.SendApplicationFocus(true);
+                    break;
+                case "quit":
+                    return false;
+                case "look":
+                    Console.WriteLine(Look());
+                    break;
+                default:
+                    Console.WriteLine("unknown command: " + words[0]);
+                    break;
+            }
+            EngineLoop.Frame();
+            return !EngineLoop.QuitRequested;
+        }
+
+        // What the screen shows: the open windows and the texts of the active Text components.
+        public static string Look()
+        {
+            var screen = new System.Text.StringBuilder();
+            foreach (GameObject root in Scene.Roots)
+                foreach (WindowHandlerBase w in root.GetComponentsInChildren<WindowHandlerBase>())
+                    if (w.IsVisible)
+                        screen.AppendLine("[window] " + w.name);
+            foreach (GameObject root in Scene.Roots)
+                foreach (Text t in root.GetComponentsInChildren<Text>())
+                    if (!string.IsNullOrEmpty(t.text))
+                        screen.AppendLine(t.name + ": " + t.text);
+            return screen.ToString();
+        }
+
+        // The script whose object has this name (BusinessHandler[0]) or the first live one of this type.
+        static MonoBehaviour find(string name)
+        {
+            var all = Scene.Roots.SelectMany(r => r.GetComponentsInChildren<MonoBehaviour>(true)).ToArray();
+            return all.FirstOrDefault(m => m.name == name) ?? all.FirstOrDefault(m => m.GetType().Name == name)
+                ?? throw new ArgumentException("no such component: " + name);
+        }
+
+        // What a button's onClick does: calls the method on the script with the typed arguments.
+        static void click(string rest)
+        {
+            string[] words = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            int dot = words[0].LastIndexOf('.');
+            MonoBehaviour target = find(words[0].Substring(0, dot));
+            string method = words[0].Substring(dot + 1);
+            MethodInfo m = null;
+            for (Type t = target.GetType(); m == null && t != null; t = t.BaseType)
+                m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == words.Length - 1);
+            if (m == null)
+                throw new ArgumentException("no such method: " + words[0]);
+            object[] values = m.GetParameters().Select((p, i) => p.ParameterType.IsEnum ? Enum.Parse(p.ParameterType, words[i + 1])
+                : Convert.ChangeType(words[i + 1], p.ParameterType, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+            m.Invoke(target, values);
+        }
+    }
+}
