@@ -33,12 +33,10 @@ namespace Play
             return 0;
         }
 
+        // The data assets of src/Data/, copied beside the start.
         public static string DataDir()
         {
-            for (string dir = AppContext.BaseDirectory; dir != null; dir = Path.GetDirectoryName(dir))
-                if (Directory.Exists(Path.Combine(dir, "src", "Data")))
-                    return Path.Combine(dir, "src", "Data");
-            return Path.Combine("src", "Data");
+            return Path.Combine(AppContext.BaseDirectory, "Data");
         }
 
         // Points the game at the server before anything runs, builds the scene and runs its first frame.
@@ -77,7 +75,7 @@ namespace Play
                     EngineLoop.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), rest));
                     break;
                 case "wait":
-                    EngineLoop.Run(float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture));
+                    Wait(double.Parse(rest, System.Globalization.CultureInfo.InvariantCulture));
                     return !EngineLoop.QuitRequested;
                 case "pause":
                     EngineLoop.SendApplicationFocus(false);
@@ -98,6 +96,19 @@ namespace Play
             }
             EngineLoop.Frame();
             return !EngineLoop.QuitRequested;
+        }
+
+        // Runs frames in step with the wall clock, which the game's own code reads.
+        public static void Wait(double seconds)
+        {
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            for (int i = 1; i * EngineLoop.Step <= seconds + 1e-6 && !EngineLoop.QuitRequested; i++)
+            {
+                EngineLoop.Frame();
+                int ahead = (int)(i * EngineLoop.Step * 1000 - clock.ElapsedMilliseconds);
+                if (ahead > 0)
+                    System.Threading.Thread.Sleep(ahead);
+            }
         }
 
         // What the screen shows: the open windows and the texts of the active Text components.
