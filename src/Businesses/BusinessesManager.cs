@@ -364,18 +364,15 @@ namespace WildWestSaga.Businesses
         /// <summary>
         /// Profit of the businesses that run by themselves over the duration from fromTs: each
         /// whole cycle (from the business's collect timestamp) pays at the multiplier of the time
-        /// it ends. The current profits hold the active bonuses, so they are divided out; a source
+        /// it ends. The current profits hold the bonuses applied to them (a sack boost that ended
+        /// while paused too), so they are divided out; a source
         /// with pools then counts only its pools still running (the highest one), a source
         /// without pools keeps its active value.
         /// </summary>
         public double CalculateOfflineProfits(TimeSpan duration, long fromTs, long[] collectTimestamps, List<TimestampBonus> bonuses, Dictionary<string, float> activeBonuses)
         {
             long endTs = fromTs + duration.Ticks;
-            double activeMultiplier = 1;
-            foreach (float multiplier in activeBonuses.Values)
-            {
-                activeMultiplier *= multiplier;
-            }
+            double activeMultiplier = adsMultiplier * profitBoosterMultiplier * randomBonusMultiplier;
             List<long> bounds = new List<long> { endTs };
             foreach (TimestampBonus bonus in bonuses)
             {

@@ -73,10 +73,11 @@ namespace WildWestSaga.IAP
 
         void buyBooster(ShopItemData item)
         {
-            int missingGold = item.GoldCost - (int)GameManager.Instance.GetShopManager().CurrentGold;
+            int missingGold = item.GoldCost - GameManager.Instance.GetShopManager().CurrentGold;
             if (missingGold > 0)
             {
                 PopUpManager.Instance.ShowPopUp("You need " + missingGold + " more gold to buy this item.");
+                PopUpManager.Instance.HideYesButton();
                 return;
             }
 

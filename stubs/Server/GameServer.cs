@@ -258,7 +258,7 @@ namespace GameServerStandIn
             {
                 return new JObject { ["promptIncompatibleDates"] = true };
             }
-            if (player.Save != null && saveTime(player.Save) > saveTs)
+            if (isAhead(player.Save, request["save"]))
             {
                 return promptSync(player);
             }
@@ -286,7 +286,7 @@ namespace GameServerStandIn
 
         private JObject save(Player player, Dictionary<string, string> request)
         {
-            if (!request.ContainsKey("force") && player.Save != null && saveTime(player.Save) > saveTime(request["save"]))
+            if (!request.ContainsKey("force") && isAhead(player.Save, request["save"]))
             {
                 return promptSync(player);
             }
@@ -301,7 +301,7 @@ namespace GameServerStandIn
 
         private JObject checkSave(Player player, Dictionary<string, string> request)
         {
-            return player.Save != null && saveTime(player.Save) > saveTime(request["save"]) ? promptSync(player) : new JObject();
+            return isAhead(player.Save, request["save"]) ? promptSync(player) : new JObject();
         }
 
         private JObject setParent(Player player, Dictionary<string, string> request)
@@ -471,6 +471,16 @@ namespace GameServerStandIn
         private IEnumerable<Player> children(Player player)
         {
             return Players.Values.Where(p => player.Uid != null && p.ParentUid == player.Uid);
+        }
+
+        /// <summary>
+        /// Whether the held save is newer than the one sent, as after play on another device. The
+        /// game stamps a save with the time it sends it, so newer is further along: more lifetime
+        /// profits, which only grow, resets included.
+        /// </summary>
+        private static bool isAhead(string held, string sent)
+        {
+            return held != null && (double?)JObject.Parse(held)["lifetimeProfits"] > (double?)JObject.Parse(sent)["lifetimeProfits"];
         }
 
         private static long saveTime(string save)
