@@ -42,8 +42,9 @@ namespace WildWestSaga.CardsBoost
 
         private ScriptManagers.ShopManager shopManager;
 
-        private int showAmount;
-        private int getAmount;
+        // A new game's amounts, until a save's are loaded.
+        private int showAmount = 3;
+        private int getAmount = 1;
         private int free;
 
         private List<int> shownCards = new List<int>();

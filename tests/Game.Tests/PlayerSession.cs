@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using GameServerStandIn;
 using UnityEngine;
 using WildWestSaga;
@@ -39,6 +40,7 @@ namespace Game.Tests
         protected GameManager Start()
         {
             EngineLoop.Reset();
+            freshStatics();
             GameManager gm = Play.Program.Start(Server.BaseUrl, Play.Program.DataDir());
             Run("wait 0.3");
             return gm;
@@ -57,9 +59,22 @@ namespace Game.Tests
             return Play.Scene.Roots.SelectMany(r => r.GetComponentsInChildren<T>(true)).First(c => name == null || c.name == name);
         }
 
+        // A launch is a new process: what the game and its services keep in statics starts fresh.
+        static void freshStatics()
+        {
+            foreach (Type t in new[] { typeof(Achievements.AchievementsManager), typeof(WildWestSaga.SaveLoadData.GameDataHandler), typeof(WildWestSaga.Profile.StyleController),
+                typeof(GameProgressStatics), typeof(WildWestSaga.Tutorial.Conditions.TutorialCondition), typeof(WildWestSaga.AdsFramework.AdsFrameworkManagerAdapter),
+                typeof(Belritia.Analytics.FirebaseAnalyticsAdapter), typeof(Belritia.Social.SocialManager), typeof(Billing.BillingService) })
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
+                    f.SetValue(null, null);
+            typeof(GameManager).GetField("isPaused", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, (CodeStage.AntiCheat.ObscuredTypes.ObscuredBool)false);
+            WildWestSaga.Cards.ShopPack.DailyPurchases = new int[4];
+        }
+
         public void Dispose()
         {
             EngineLoop.Reset();
+            freshStatics();
             Directory.Delete(prefs, true);
         }
     }

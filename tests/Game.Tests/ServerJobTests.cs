@@ -169,7 +169,10 @@ namespace Game.Tests
             Assert.Contains("You now have a happy family!", Screen);
             Assert.Equal(parentUid, Server.Players[PlayerInfo.GetId()].ParentUid);
 
-            Run("click ParentController.CopyInviteToClipboard", "click ParentController.ShareParentId", "wait 0.2");
+            Run("click ParentController.CopyInviteToClipboard", "click ParentController.ShareParentId");
+            // The link comes back on a task continuation, off the loop.
+            for (int i = 0; i < 50 && (UniPasteBoard.text == null || NativeShare.Shared.Count == 0); i++)
+                Run("wait 0.1");
             Assert.Contains(uid, UniPasteBoard.text);
             Assert.Contains(uid, NativeShare.Shared.Single());
 
