@@ -161,6 +161,9 @@ namespace WildWestSaga.Pioneers
             CurrentData.TargetPioneers.SetAmount(pioneersTarget);
             CurrentData.Settlers.SetAmount(settlers);
             CurrentData.CitiesSettlers = citiesSettlers;
+            // A load restores the city before the bought upgrades are applied again, so their
+            // effectiveness starts from the base.
+            effectiveness = BASE_EFFECTIVENESS;
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+// Stand-in for the game's server: the routes the game calls, answered from what it keeps per player.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,3 +1,4 @@
+// Stand-in for the game's server: what it keeps of one player.
 using System;
 using System.Collections.Generic;
 

@@ -1,3 +1,4 @@
+// Stand-in for the game's server: the console program that listens on 127.0.0.1.
 using System;
 using System.Threading;
 

@@ -102,9 +102,9 @@ namespace Game.Tests
             rect.anchoredPosition3D = new Vector3(0, 250, 0);
             banner.SetActive(false);
             NotificationHandler handler = banner.AddComponent<NotificationHandler>();
-            setField(handler, "descriptionTxt", text);
-            setField(handler, "iconImg", icon);
-            setField(handler, "achievementIcons", icons);
+            Fields.Set(handler, "descriptionTxt", text);
+            Fields.Set(handler, "iconImg", icon);
+            Fields.Set(handler, "achievementIcons", icons);
             banner.SetActive(true);
 
             AchievementsManager.Instance.Initialise();
@@ -117,11 +117,6 @@ namespace Game.Tests
             EngineLoop.Run(3f);
             Assert.Equal(250, rect.anchoredPosition3D.y);
             Assert.Empty(EngineLoop.Errors);
-        }
-
-        static void setField(object target, string name, object value)
-        {
-            target.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(target, value);
         }
     }
 }

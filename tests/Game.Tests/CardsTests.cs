@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -51,8 +50,8 @@ namespace Game.Tests
         [Fact]
         public void ADateChangeRaisesTheDailyEventOnceThoughUpdateRunsTwiceAFrame()
         {
-            DailyLogInHandler handler = add<DailyLogInHandler>(("notCollectedGo", new GameObject("badge")));
-            set(handler, "lastDate", DateTime.UtcNow.Date.AddDays(-1));
+            DailyLogInHandler handler = Fields.Add<DailyLogInHandler>(("notCollectedGo", new GameObject("badge")));
+            Fields.Set(handler, "lastDate", DateTime.UtcNow.Date.AddDays(-1));
             int raised = 0;
             handler.EnableDailyEvent += () => ++raised;
 
@@ -67,13 +66,13 @@ namespace Game.Tests
         [Fact]
         public void ACardAdGivesTheCardsKeptDrawnByTheActiveChances()
         {
-            CardsAdManager adMan = add<CardsAdManager>(("CardChances", new[] {
+            CardsAdManager adMan = Fields.Add<CardsAdManager>(("CardChances", new[] {
                 new IntegerList { Numbers = new[] { 1, 0, 0, 0 } }, new IntegerList { Numbers = new[] { 0, 0, 0, 1 } } }));
-            CardsManager cardsMan = add<CardsManager>();
+            CardsManager cardsMan = Fields.Add<CardsManager>();
             GameObject windowGo = new GameObject("showcase window");
-            EarnedCardsShowcaseManager showcase = add<EarnedCardsShowcaseManager>(("window", windowGo.AddComponent<GameObjectWindowHandler>()),
+            EarnedCardsShowcaseManager showcase = Fields.Add<EarnedCardsShowcaseManager>(("window", windowGo.AddComponent<GameObjectWindowHandler>()),
                 ("cardsText", new GameObject("text").AddComponent<Text>()));
-            CardsAdButtonHandler button = add<CardsAdButtonHandler>(("cardAdMan", adMan), ("cardsManager", cardsMan),
+            CardsAdButtonHandler button = Fields.Add<CardsAdButtonHandler>(("cardAdMan", adMan), ("cardsManager", cardsMan),
                 ("earnedCardsShowcaseMan", showcase), ("watchButton", new GameObject("button").AddComponent<Button>()));
             // The PaysBetter and IncreaseAdChances boosters, as GameManager applies them.
             adMan.ChangeBonuses(2, 1);
@@ -85,27 +84,5 @@ namespace Game.Tests
             Assert.Equal(2, cardsMan.CardAmounts.Skip(7).Sum());
             Assert.Equal(1, button.ClaimedCards);
         }
-
-        #region Helpers
-
-        private static T add<T>(params (string field, object value)[] fields) where T : Component
-        {
-            GameObject go = new GameObject(typeof(T).Name);
-            go.SetActive(false);
-            T component = go.AddComponent<T>();
-            foreach ((string field, object value) in fields)
-            {
-                set(component, field, value);
-            }
-            go.SetActive(true);
-            return component;
-        }
-
-        private static void set(object target, string field, object value)
-        {
-            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
-        }
-
-        #endregion
     }
 }

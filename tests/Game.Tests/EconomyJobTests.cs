@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using CodeStage.AntiCheat.ObscuredTypes;
 using GameServerStandIn;
 using Newtonsoft.Json.Linq;
@@ -15,9 +14,23 @@ namespace Game.Tests
     public class EconomyJobTests : PlayerSession
     {
         const string LAST_SAVE = "dfjaldfj";
-        const BindingFlags PRIVATE = BindingFlags.Instance | BindingFlags.NonPublic;
 
         static JObject save => JObject.Parse(ObscuredPrefs.GetString(LAST_SAVE));
+
+        [Fact]
+        public void LoadingAgainAppliesTheBoughtPioneerUpgradeOnce()
+        {
+            GameManager gm = Start();
+            var pioneers = gm.GetMoneyHandler().InvestorsManager;
+            pioneers.CurrentData.CurrentPioneers.SetAmount(20000);
+            Run("click UpgradesManager.BuyUpgrade Investor 3", "pause");
+            double effectiveness = pioneers.GetPioneersEffectiveness();
+
+            gm.LoadFile(LAST_SAVE);
+            gm.LoadFile(LAST_SAVE);
+
+            Assert.Equal(effectiveness, pioneers.GetPioneersEffectiveness());
+        }
 
         [Fact]
         public void RunTheBusinesses()
@@ -70,7 +83,7 @@ namespace Game.Tests
             Assert.Equal(200, (double)save["cash"]);
 
             // The autosave comes due; the next one only saveFreqInSec later.
-            typeof(GameManager).GetField("nextTsToSave", PRIVATE).SetValue(gm, 0L);
+            Fields.Set(gm, "nextTsToSave", 0L);
             money.SetCash(300);
             Run("wait 0.1");
             money.SetCash(400);
@@ -96,8 +109,7 @@ namespace Game.Tests
 
             // An hour away: the pause and every timestamp move an hour back.
             long hour = TimeSpan.TicksPerHour;
-            FieldInfo pausedAt = typeof(GameManager).GetField("RegisterProfitsLastTS", PRIVATE);
-            pausedAt.SetValue(gm, (long)pausedAt.GetValue(gm) - hour);
+            Fields.Set(gm, "RegisterProfitsLastTS", Fields.Get<long>(gm, "RegisterProfitsLastTS") - hour);
             gm.progressData.businessesCollectTimestamps = gm.progressData.businessesCollectTimestamps.Select(t => t - hour).ToArray();
             gm.progressData.AdsData.AdExpirationTs -= hour;
             gm.progressData.ProfitBooster.LastProfitSurgeTs -= hour;

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using Achievements;
 using Belritia.Tools;
 using CodeStage.AntiCheat.ObscuredTypes;
@@ -106,7 +105,7 @@ namespace Game.Tests
         public void LoadingOverlayShowsOnlyWhileResetOrCollectWaits()
         {
             GameManager gm = Start();
-            LoadingOverlay overlay = field<LoadingOverlay>(gm, "loadingOverlayNetwork");
+            LoadingOverlay overlay = Fields.Get<LoadingOverlay>(gm, "loadingOverlayNetwork");
             PlayerRequests player = requests(gm).RequestsPlayer;
 
             player.Collect(null);
@@ -150,12 +149,7 @@ namespace Game.Tests
         // The game's own requests, as GameManager holds them.
         static NetworkRequests requests(GameManager gm)
         {
-            return field<NetworkRequests>(gm, "netReqs");
-        }
-
-        static T field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+            return Fields.Get<NetworkRequests>(gm, "netReqs");
         }
     }
 }

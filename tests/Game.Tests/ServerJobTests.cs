@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using Achievements;
 using CodeStage.AntiCheat.ObscuredTypes;
 using GameServerStandIn;
@@ -118,13 +117,13 @@ namespace Game.Tests
             try
             {
                 Run("click RanksManager.window.Show");
-                Assert.True(field<GameObject>(rows().Single(r => r.username == gm.progressData.username), "highlightBg").activeSelf);
+                Assert.True(Fields.Get<GameObject>(rows().Single(r => r.username == gm.progressData.username), "highlightBg").activeSelf);
 
                 Run("click RanksManager.SwitchCurrentRankMode");
                 Assert.Equal("Rival49", rows().First().username);
                 Assert.Contains("RanksManager.TopTenText: YOUR RANK", Screen);
                 // Scrolled down to the end of the page: the next ranks are fetched.
-                field<RectTransform>(Find<RanksManager>(), "contentRT").anchoredPosition = new Vector2(0, 1000);
+                Fields.Get<RectTransform>(Find<RanksManager>(), "contentRT").anchoredPosition = new Vector2(0, 1000);
                 Run("wait 0.2");
                 Assert.Contains(rows(), r => r.username == "Rival9");
 
@@ -143,11 +142,6 @@ namespace Game.Tests
         static RankRowHandler[] rows()
         {
             return Play.Scene.Roots.SelectMany(r => r.GetComponentsInChildren<RankRowHandler>()).OrderBy(r => r.transform.GetSiblingIndex()).ToArray();
-        }
-
-        static T field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
         [Fact]
@@ -180,7 +174,7 @@ namespace Game.Tests
             Run("wait 0.1");
             Assert.Contains("StatisticsController.cashText: 1.23 Thousand", Screen);
 
-            UnityEngine.UI.Image styleButton = field<UnityEngine.UI.Image>(Find<StyleButtonHandler>(), "styleBtnImg");
+            UnityEngine.UI.Image styleButton = Fields.Get<UnityEngine.UI.Image>(Find<StyleButtonHandler>(), "styleBtnImg");
             Sprite before = styleButton.sprite;
             Run("click StyleButtonHandler.ChangeStyleState");
             Assert.NotEqual(before, styleButton.sprite);
@@ -209,7 +203,7 @@ namespace Game.Tests
                 Assert.Contains("under maintenance", Screen);
                 Assert.True(ObscuredPrefs.GetBool("Discount"));
                 Assert.Contains("ParentController.uniqueIdTxt: " + uid, Screen);
-                Assert.False(field<GameObject>(Find<ParentController>(), "submitParentBtn").activeSelf);
+                Assert.False(Fields.Get<GameObject>(Find<ParentController>(), "submitParentBtn").activeSelf);
                 Assert.Contains("ParentController.familySizeText: 3", Screen);
                 Assert.Equal("Sheriff" + uid, gm.progressData.username);
                 Assert.Equal(2, ((AchievementDataDouble)AchievementsManager.Instance.GetAchievement(AchievementIds.Great_Family)).Progress);

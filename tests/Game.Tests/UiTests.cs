@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Belritia.Network;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
@@ -36,12 +35,12 @@ namespace Game.Tests
 
             Assert.Equal((1, 1), (yes, no));
             Assert.True(popUp.GetComponent<WindowHandlerBase>().IsVisible);
-            Assert.Equal("Sure?", field<Text>(popUp, "messageText").text);
-            Assert.False(field<GameObject>(popUp, "noBtn").activeSelf);
+            Assert.Equal("Sure?", Fields.Get<Text>(popUp, "messageText").text);
+            Assert.False(Fields.Get<GameObject>(popUp, "noBtn").activeSelf);
 
             PopUpManager.Instance.ShowPopUp("Next");
-            Assert.True(field<GameObject>(popUp, "noBtn").activeSelf);
-            Assert.Equal("OK!", field<Text>(popUp, "yesBtnText").text);
+            Assert.True(Fields.Get<GameObject>(popUp, "noBtn").activeSelf);
+            Assert.Equal("OK!", Fields.Get<Text>(popUp, "yesBtnText").text);
             EngineLoop.Frame();
             EngineLoop.PressKey(KeyCode.Escape);
             EngineLoop.Frame();
@@ -68,7 +67,7 @@ namespace Game.Tests
             EngineLoop.Frame();
 
             Assert.True(popUp.GetComponent<WindowHandlerBase>().IsVisible);
-            Assert.Equal("Update to continue!", field<Text>(popUp, "titleText").text);
+            Assert.Equal("Update to continue!", Fields.Get<Text>(popUp, "titleText").text);
             PopUpManager.Instance.ClosePopUp();
             Assert.False(popUp.gameObject.activeSelf);
         }
@@ -82,7 +81,7 @@ namespace Game.Tests
             rateGo.AddComponent<GameObjectWindowHandler>();
             RateGamePopUpHandler rate = rateGo.AddComponent<RateGamePopUpHandler>();
             foreach (string panel in new[] { "ratePopUpGo", "commentsPopUpGo", "goRatePopUpGo", "thankRatePopUpGo" })
-                set(rate, panel, new GameObject(panel));
+                Fields.Set(rate, panel, new GameObject(panel));
             int hidden = 0;
             PopUpManager.Instance.ShowPopUp(null, "Message").GetComponent<WindowHandlerBase>().HideWindowEvent += () => hidden++;
 
@@ -103,25 +102,25 @@ namespace Game.Tests
         {
             EngineLoop.Reset();
             SettingsController settings = inactive<SettingsController>("Settings");
-            set(settings, "musicBar", new GameObject("MusicBar").AddComponent<Scrollbar>());
-            set(settings, "sfxBar", new GameObject("SfxBar").AddComponent<Scrollbar>());
-            set(settings, "MusicMask", new GameObject("MusicMask").AddComponent<Image>());
-            set(settings, "SFXMask", new GameObject("SFXMask").AddComponent<Image>());
+            Fields.Set(settings, "musicBar", new GameObject("MusicBar").AddComponent<Scrollbar>());
+            Fields.Set(settings, "sfxBar", new GameObject("SfxBar").AddComponent<Scrollbar>());
+            Fields.Set(settings, "MusicMask", new GameObject("MusicMask").AddComponent<Image>());
+            Fields.Set(settings, "SFXMask", new GameObject("SFXMask").AddComponent<Image>());
             AudioSource music = new GameObject("Music").AddComponent<AudioSource>();
             AudioSource sfx = new GameObject("Sfx").AddComponent<AudioSource>();
             AudioController audio = inactive<AudioController>("Audio");
-            set(audio, "settingsCon", settings);
-            set(audio, "musicSources", new[] { music });
-            set(audio, "audioSources", new[] { sfx });
+            Fields.Set(audio, "settingsCon", settings);
+            Fields.Set(audio, "musicSources", new[] { music });
+            Fields.Set(audio, "audioSources", new[] { sfx });
             audio.gameObject.SetActive(true);
             GameManagerSoundHandler sound = new GameObject("Sound").AddComponent<GameManagerSoundHandler>();
-            set(sound, "settingsCon", settings);
+            Fields.Set(sound, "settingsCon", settings);
 
             sound.LoadVolumes(0.25f, 0.5f);
             Assert.Equal((0.25f, 0.5f), (music.volume, sfx.volume));
 
             audio.TemporaryMute();
-            field<Scrollbar>(settings, "sfxBar").value = 0.75f;
+            Fields.Get<Scrollbar>(settings, "sfxBar").value = 0.75f;
             settings.OnSfxValueChanged();
             Assert.Equal((0f, 0f), (music.volume, sfx.volume));
             audio.TemporaryUnmute();
@@ -137,13 +136,13 @@ namespace Game.Tests
             typeof(GameManager).GetProperty("Instance").SetValue(null, game);
             RanksManager ranks = inactive<RanksManager>("Ranks");
             WindowHandlerBase window = new GameObject("RanksWindow").AddComponent<GameObjectWindowHandler>();
-            set(ranks, "window", window);
-            set(ranks, "scoreHandler", new GameObject("Score").AddComponent<ScoreHandler>());
-            set(ranks, "rankPrefab", buildRankRow());
-            set(ranks, "ranksScroll", new GameObject("Scroll").AddComponent<ScrollRect>());
+            Fields.Set(ranks, "window", window);
+            Fields.Set(ranks, "scoreHandler", new GameObject("Score").AddComponent<ScoreHandler>());
+            Fields.Set(ranks, "rankPrefab", buildRankRow());
+            Fields.Set(ranks, "ranksScroll", new GameObject("Scroll").AddComponent<ScrollRect>());
             RectTransform content = new GameObject("Content").AddComponent<RectTransform>();
-            set(ranks, "contentRT", content);
-            set(ranks, "viewportRT", new GameObject("Viewport").AddComponent<RectTransform>());
+            Fields.Set(ranks, "contentRT", content);
+            Fields.Set(ranks, "viewportRT", new GameObject("Viewport").AddComponent<RectTransform>());
             RanksCategoryHandler tab = new GameObject("ScoreTab").AddComponent<RanksCategoryHandler>();
             tab.anim = tab.gameObject.AddComponent<Animator>();
             ranks.selectedCategoryTab = tab;
@@ -162,7 +161,7 @@ namespace Game.Tests
 
             var shown = new List<int>();
             foreach (Transform row in content)
-                shown.Add(int.Parse(field<Text>(row.GetComponent<RankRowHandler>(), "rankText").text));
+                shown.Add(int.Parse(Fields.Get<Text>(row.GetComponent<RankRowHandler>(), "rankText").text));
             Assert.Equal(Enumerable.Range(1, 50), shown);
             Assert.Empty(EngineLoop.Errors);
         }
@@ -195,11 +194,11 @@ namespace Game.Tests
             {
                 Text t = new GameObject(text).AddComponent<Text>();
                 t.transform.SetParent(row.transform);
-                set(handler, text, t);
+                Fields.Set(handler, text, t);
             }
             var highlight = new GameObject("highlightBg");
             highlight.transform.SetParent(row.transform);
-            set(handler, "highlightBg", highlight);
+            Fields.Set(handler, "highlightBg", highlight);
             return row;
         }
 
@@ -216,7 +215,7 @@ namespace Game.Tests
             go.SetActive(false);
             PopUpManager manager = go.AddComponent<PopUpManager>();
             foreach (string popUp in new[] { "popUp", "changeUsernamePopUp", "voucherPopUp" })
-                set(manager, popUp, buildPopUp(popUp));
+                Fields.Set(manager, popUp, buildPopUp(popUp));
             go.SetActive(true);
         }
 
@@ -226,20 +225,10 @@ namespace Game.Tests
             go.AddComponent<GameObjectWindowHandler>();
             PopUpHandler handler = go.AddComponent<PopUpHandler>();
             foreach (string text in new[] { "titleText", "messageText", "yesBtnText", "noBtnText" })
-                set(handler, text, new GameObject(text).AddComponent<Text>());
-            set(handler, "yesBtn", new GameObject("yesBtn"));
-            set(handler, "noBtn", new GameObject("noBtn"));
+                Fields.Set(handler, text, new GameObject(text).AddComponent<Text>());
+            Fields.Set(handler, "yesBtn", new GameObject("yesBtn"));
+            Fields.Set(handler, "noBtn", new GameObject("noBtn"));
             return handler;
-        }
-
-        static void set(object target, string name, object value)
-        {
-            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
-        }
-
-        static T field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
         }
     }
 }

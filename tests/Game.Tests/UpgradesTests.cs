@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
@@ -50,21 +48,21 @@ namespace Game.Tests
                 }
                 var belt = make<BeltHandler>();
                 Businesses = make<BusinessesManager>(null, "businesses", slots, "cardsManager", make<WildWestSaga.Cards.CardsManager>(),
-                    "beltHandler", belt, "baseValues", asset<AllBusinessesBaseValues>(), "areaBusinesses", asset<AllAreaBusinesses>(), "areasUnlocks", asset<AllAreasBusinessesUnlocks>());
-                field(typeof(BeltHandler), "businessesManager").SetValue(belt, Businesses);
+                    "beltHandler", belt, "baseValues", Fields.Asset<AllBusinessesBaseValues>(), "areaBusinesses", Fields.Asset<AllAreaBusinesses>(), "areasUnlocks", Fields.Asset<AllAreasBusinessesUnlocks>());
+                Fields.Set(belt, "businessesManager", Businesses);
                 Upgrades = make<UpgradesManager>();
-                load(Upgrades, data("UpgradesManager.json"));
+                Play.Scene.fill(Upgrades, (JObject)Play.Scene.read("UpgradesManager"));
 
-                JArray cardsData = JArray.Parse(data("OutlawHandler.json"));
-                NameList names = asset<NameList>();
+                JArray cardsData = (JArray)Play.Scene.read("OutlawHandler");
+                NameList names = Fields.Asset<NameList>();
                 Cards = new OutlawHandler[cardsData.Count];
                 for (int i = 0; i < Cards.Length; ++i)
                 {
                     Cards[i] = make<OutlawHandler>(null, "collectorNames", names);
-                    load(Cards[i], cardsData[i].ToString());
+                    Play.Scene.fill(Cards[i], (JObject)cardsData[i]);
                 }
                 Outlaws = make<OutlawsManager>(null, "outlaws", Cards, "businessesManager", Businesses);
-                load(Outlaws, data("OutlawsManager.json"));
+                Play.Scene.fill(Outlaws, (JObject)Play.Scene.read("OutlawsManager"));
 
                 ManagerBase.SetMoneyHandler(Money);
                 foreach (ManagerBase manager in new ManagerBase[] { Businesses, pioneers, Upgrades, Outlaws })
@@ -73,44 +71,6 @@ namespace Game.Tests
                 }
                 GameProgressStatics.ChangeAreaData(0, Businesses.GetAreaBusinessIds(0));
                 EngineLoop.Frame();
-            }
-
-            private static string data(string file, [CallerFilePath] string dir = null)
-            {
-                while (!Directory.Exists(Path.Combine(dir, "src", "Data")))
-                {
-                    dir = Path.GetDirectoryName(dir);
-                }
-                return File.ReadAllText(Path.Combine(dir, "src", "Data", file));
-            }
-
-            private static T asset<T>() where T : ScriptableObject
-            {
-                T asset = ScriptableObject.CreateInstance<T>();
-                load(asset, data(typeof(T).Name + ".json"));
-                return asset;
-            }
-
-            private static FieldInfo field(Type type, string name)
-            {
-                FieldInfo info = null;
-                for (; info == null; type = type.BaseType)
-                {
-                    info = type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                }
-                return info;
-            }
-
-            /// <summary>
-            /// Serialized fields from JSON by field names, as the start loads src/Data/.
-            /// </summary>
-            private static void load(object target, string json)
-            {
-                foreach (JProperty property in JObject.Parse(json).Properties())
-                {
-                    FieldInfo info = field(target.GetType(), property.Name);
-                    info.SetValue(target, property.Value.ToObject(info.FieldType));
-                }
             }
 
             /// <summary>
@@ -124,7 +84,7 @@ namespace Game.Tests
                 T component = go.AddComponent<T>();
                 for (int i = 0; i < fields.Length; i += 2)
                 {
-                    field(typeof(T), (string)fields[i]).SetValue(component, fields[i + 1]);
+                    Fields.Set(component, (string)fields[i], fields[i + 1]);
                 }
                 fill(component);
                 go.SetActive(true);
@@ -242,8 +202,7 @@ namespace Game.Tests
 
         private static UnityEngine.UI.Button posterOf(OutlawHandler card)
         {
-            object refs = typeof(OutlawHandler).GetField("componentsRefs", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(card);
-            return (UnityEngine.UI.Button)refs.GetType().GetField("posterBtn").GetValue(refs);
+            return Fields.Get<UnityEngine.UI.Button>(Fields.Get<object>(card, "componentsRefs"), "posterBtn");
         }
     }
 }
