@@ -68,7 +68,8 @@ namespace Play
                 case "type":
                     string[] parts = rest.Split(' ', 2);
                     string[] target = parts[0].Split('.');
-                    var input = (InputField)find(target[0]).GetType().GetField(target[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(find(target[0]));
+                    MonoBehaviour owner = find(target[0]);
+                    var input = (InputField)Scene.field(owner.GetType(), target[1]).GetValue(owner);
                     input.text = parts.Length > 1 ? parts[1] : "";
                     break;
                 case "key":

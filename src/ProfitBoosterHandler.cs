@@ -53,16 +53,17 @@ namespace WildWestSaga
         /// </summary>
         public void UpdateCountdown()
         {
-            if (IsBoosterActive != wasActive)
+            bool active = IsBoosterActive;
+            if (active != wasActive)
             {
-                wasActive = !wasActive;
+                wasActive = active;
                 if (BoosterChangedEvent != null)
                 {
                     BoosterChangedEvent();
                 }
             }
 
-            if (IsBoosterActive)
+            if (active)
             {
                 countdownText.text = "x2 " + (Data.GetExpirationDateTime() - DateTime.UtcNow).ToString(@"hh\:mm\:ss");
             }

@@ -167,23 +167,23 @@ namespace Achievements
 
         public List<TrophyInfo> GetTrophiesReached()
         {
-            List<TrophyInfo> result = new List<TrophyInfo>();
-            foreach (KeyValuePair<int,string> trophy in trophies)
-            {
-                if (trophy.Key < StagesReached)
-                {
-                    result.Add(new TrophyInfo(Id, trophy.Value, trophy.Key));
-                }
-            }
-            return result;
+            return getTrophiesBelow(StagesReached);
         }
 
         public List<TrophyInfo> GetTrophiesAll()
         {
+            return getTrophiesBelow(int.MaxValue);
+        }
+
+        List<TrophyInfo> getTrophiesBelow(int stage)
+        {
             List<TrophyInfo> result = new List<TrophyInfo>();
             foreach (KeyValuePair<int,string> trophy in trophies)
             {
-                result.Add(new TrophyInfo(Id, trophy.Value, trophy.Key));
+                if (trophy.Key < stage)
+                {
+                    result.Add(new TrophyInfo(Id, trophy.Value));
+                }
             }
             return result;
         }

@@ -21,13 +21,11 @@ namespace WildWestSaga.Ads
 
         public const int MAX_AD_BONUS = 4;
 
-        // 2 hours in ticks: one pool, and the bonus time one ad adds.
-        private const long POOL_TICKS = 72000000000L;
+        // One pool, and the bonus time one ad adds.
+        private const long POOL_TICKS = 2 * TimeSpan.TicksPerHour;
 
         [SerializeField]
         private Text bonusText;
-
-        private ScriptManagers.ShopManager shopManager;
 
         public AdsData Data { get; set; } = new AdsData();
 
@@ -45,9 +43,11 @@ namespace WildWestSaga.Ads
             bonusText.text = "x" + AdBonus + " " + new TimeSpan(ticksLeft).ToString(@"hh\:mm\:ss");
         }
 
+        /// <summary>
+        /// The ads cost no gold, so the shop is not kept.
+        /// </summary>
         public void RegisterShopManager(ScriptManagers.ShopManager newShopManager)
         {
-            shopManager = newShopManager;
         }
 
         /// <summary>

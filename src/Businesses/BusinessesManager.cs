@@ -365,9 +365,8 @@ namespace WildWestSaga.Businesses
         /// Profit of the businesses that run by themselves over the duration from fromTs: each
         /// whole cycle (from the business's collect timestamp) pays at the multiplier of the time
         /// it ends. The current profits hold the bonuses applied to them (a sack boost that ended
-        /// while paused too), so they are divided out; a source
-        /// with pools then counts only its pools still running (the highest one), a source
-        /// without pools keeps its active value.
+        /// while paused too), so they are divided out; a source with pools then counts only its
+        /// pools still running (the highest one), a source without pools keeps its active value.
         /// </summary>
         public double CalculateOfflineProfits(TimeSpan duration, long fromTs, long[] collectTimestamps, List<TimestampBonus> bonuses, Dictionary<string, float> activeBonuses)
         {
@@ -384,22 +383,20 @@ namespace WildWestSaga.Businesses
             bounds.Sort();
 
             double profit = 0;
-            for (int i = 0; i < businesses.Length; ++i)
+            long from = fromTs;
+            foreach (long to in bounds)
             {
-                BusinessHandler business = businesses[i];
-                if (!business.Managed || !business.Unlocked)
+                double multiplier = multiplierAt(to, bonuses, activeBonuses) / activeMultiplier;
+                for (int i = 0; i < businesses.Length; ++i)
                 {
-                    continue;
+                    BusinessHandler business = businesses[i];
+                    if (business.Managed && business.Unlocked)
+                    {
+                        long cycles = cyclesUntil(to, collectTimestamps[i], business.CycleTicks) - cyclesUntil(from, collectTimestamps[i], business.CycleTicks);
+                        profit += cycles * business.ProfitPerCycle * multiplier;
+                    }
                 }
-                long cycle = business.CycleTicks;
-                long start = collectTimestamps[i];
-                long from = fromTs;
-                foreach (long to in bounds)
-                {
-                    long cycles = cyclesUntil(to, start, cycle) - cyclesUntil(from, start, cycle);
-                    profit += cycles * business.ProfitPerCycle / activeMultiplier * multiplierAt(to, bonuses, activeBonuses);
-                    from = to;
-                }
+                from = to;
             }
             return profit;
         }

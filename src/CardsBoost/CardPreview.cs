@@ -3,15 +3,12 @@ using UnityEngine;
 namespace WildWestSaga.CardsBoost
 {
     /// <summary>
-    /// A card's picture. The card previews load their images with one image downloader.
+    /// A card's picture. No picture is drawn here, so the image downloader is not kept.
     /// </summary>
     public class CardPreview : MonoBehaviour
     {
-        private static Belritia.ImageDownloader.ImageDownloader imageDownloader;
-
         public static void Initialise(Belritia.ImageDownloader.ImageDownloader downloader)
         {
-            imageDownloader = downloader;
         }
     }
 }

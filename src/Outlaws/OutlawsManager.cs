@@ -38,7 +38,7 @@ namespace WildWestSaga.Outlaws {
         [SerializeField]
         private GameObject quickBuyBtn;
 
-        private bool[] bought = new bool[0];
+        private bool[] bought;
 
         #endregion
 
@@ -116,20 +116,16 @@ namespace WildWestSaga.Outlaws {
         private void onBought(OutlawHandler outlaw)
         {
             int index = Array.IndexOf(outlaws, outlaw);
-            if (bought[index] || !outlaw.CheckAvailability(getFunds(outlaw)))
+            if (bought[index])
             {
                 return;
             }
-            if (outlaw.TypeOfCost == CostType.Cash)
+            bool paid = outlaw.TypeOfCost == CostType.Cash
+                ? moneyHandler.SpendCash(outlaw.Cost)
+                : moneyHandler.InvestorsManager.SpendPioneers(outlaw.Cost);
+            if (!paid)
             {
-                if (!moneyHandler.SpendCash(outlaw.Cost))
-                {
-                    return;
-                }
-            }
-            else
-            {
-                moneyHandler.InvestorsManager.SpendPioneers(outlaw.Cost);
+                return;
             }
             setBought(index);
             applyRoles();

@@ -132,14 +132,20 @@ namespace WildWestSaga.Pioneers
         }
 
         /// <summary>
-        /// Pays for pioneer upgrades and outlaws: the pioneers are sacrificed.
+        /// Pays for pioneer upgrades and outlaws: the pioneers are sacrificed, if there are enough
+        /// and spending is allowed.
         /// </summary>
-        public void SpendPioneers(double amount)
+        public bool SpendPioneers(double amount)
         {
+            if (!CanSpend || CurrentData.CurrentPioneers.Amount < amount)
+            {
+                return false;
+            }
             CurrentData.CurrentPioneers.SetAmount(CurrentData.CurrentPioneers.Amount - amount);
             CurrentData.SacrificedPioneers.SetAmount(CurrentData.SacrificedPioneers.Amount + amount);
             CurrentData.CurrentSacrificedPioneers.SetAmount(CurrentData.CurrentSacrificedPioneers.Amount + amount);
             raisePioneersChanged();
+            return true;
         }
 
         /// <summary>

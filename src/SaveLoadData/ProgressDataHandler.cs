@@ -152,11 +152,7 @@ namespace WildWestSaga.SaveLoadData
 
         public void SetCitySupporters(ObscuredDouble[] citySupporters)
         {
-            citiesSupporters = new double[citySupporters.Length];
-            for (int i = 0; i < citySupporters.Length; ++i)
-            {
-                citiesSupporters[i] = (double)citySupporters[i];
-            }
+            citiesSupporters = Array.ConvertAll(citySupporters, supporters => (double)supporters);
         }
 
         public void SetCardAmounts(int[] amounts)

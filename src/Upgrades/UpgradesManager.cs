@@ -32,7 +32,7 @@ namespace WildWestSaga.Upgrades
         [SerializeField]
         private InvestorUpgrade[] investorUpgrades;
 
-        private bool[][] bought = { new bool[0], new bool[0] };
+        private bool[][] bought;
 
         #endregion
 
@@ -83,23 +83,13 @@ namespace WildWestSaga.Upgrades
             {
                 return;
             }
-            if (tab == Tabs.Cash)
+            bool paid = tab == Tabs.Cash
+                ? moneyHandler.SpendCash(cashUpgrades[index].Cost)
+                : moneyHandler.InvestorsManager.SpendPioneers(investorUpgrades[index].Cost);
+            if (paid)
             {
-                if (!moneyHandler.SpendCash(cashUpgrades[index].Cost))
-                {
-                    return;
-                }
+                setBought(tab, index);
             }
-            else
-            {
-                double cost = investorUpgrades[index].Cost;
-                if (moneyHandler.InvestorsManager.CurrentData.CurrentPioneers.Amount < cost)
-                {
-                    return;
-                }
-                moneyHandler.InvestorsManager.SpendPioneers(cost);
-            }
-            setBought(tab, index);
         }
 
         private void setBought(Tabs tab, int index)

@@ -19,12 +19,14 @@ namespace WildWestSaga.WindowHandlers
 
         private static readonly List<WindowHandlerBase> openWindows = new List<WindowHandlerBase>();
 
-        public bool IsVisible { get; private set; }
+        public bool IsVisible
+        {
+            get { return openWindows.Contains(this); }
+        }
 
         public virtual void Show()
         {
-            IsVisible = true;
-            if (!openWindows.Contains(this))
+            if (!IsVisible)
             {
                 openWindows.Add(this);
             }
@@ -39,13 +41,7 @@ namespace WildWestSaga.WindowHandlers
         /// </summary>
         public virtual void Hide()
         {
-            if (!IsVisible)
-            {
-                return;
-            }
-            IsVisible = false;
-            openWindows.Remove(this);
-            if (HideWindowEvent != null)
+            if (openWindows.Remove(this) && HideWindowEvent != null)
             {
                 HideWindowEvent();
             }

@@ -1,9 +1,11 @@
 // Stand-in for the engine's assets: ScriptableObject, Sprite, AudioClip, AssetBundle (blank placeholders).
+using System;
+
 namespace UnityEngine
 {
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject { return (T)newOf(typeof(T)); }
+        public static T CreateInstance<T>() where T : ScriptableObject { return (T)Activator.CreateInstance(typeof(T), true); }
     }
 
     public class Sprite : Object { }
@@ -22,11 +24,9 @@ namespace UnityEngine
     {
         public T LoadAsset<T>(string name) where T : Object
         {
-            var asset = (T)newOf(typeof(T));
+            var asset = (T)Activator.CreateInstance(typeof(T), true);
             asset.name = name;
             return asset;
         }
-
-        public void Unload(bool unloadAllLoadedObjects) { }
     }
 }

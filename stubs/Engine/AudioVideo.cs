@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Audio (mixer snapshots) and UnityEngine.Video (VideoPlayer), on the loop's clock.
+// Stand-in for UnityEngine.Audio (mixer snapshots) and UnityEngine.Video (VideoPlayer, which shows nothing here).
 namespace UnityEngine.Audio
 {
     public class AudioMixerSnapshot : Object
@@ -14,28 +14,13 @@ namespace UnityEngine.Video
 {
     public enum VideoSource { VideoClip, Url }
 
-    public class VideoClip : Object
-    {
-        public double length;
-    }
-
-    public class VideoPlayer : Behaviour
+    public class VideoPlayer : Component
     {
         public VideoSource source;
         public string url;
-        public VideoClip clip;
-        bool playing;
-        double started;
 
-        // A clip plays for its length; a url plays until stopped.
-        public bool isPlaying { get { return playing && (source == VideoSource.Url || clip == null || EngineLoop.now < started + clip.length - 1e-6); } }
+        public void Play() { }
 
-        public void Play()
-        {
-            playing = true;
-            started = EngineLoop.now;
-        }
-
-        public void Stop() { playing = false; }
+        public void Stop() { }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Component and Behaviour: the owner GameObject and the enabled flag.
+// Stand-in for UnityEngine.Component: the owner GameObject and the lookups through it.
 using System;
 
 namespace UnityEngine
@@ -10,20 +10,5 @@ namespace UnityEngine
         public GameObject gameObject { get { return go; } }
         public Transform transform { get { return go.transform; } }
         public T GetComponent<T>() { return go.GetComponent<T>(); }
-        public T GetComponentInChildren<T>(bool includeInactive = false) { return go.GetComponentInChildren<T>(includeInactive); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return go.GetComponentsInChildren<T>(includeInactive); }
-    }
-
-    public class Behaviour : Component
-    {
-        bool isEnabled = true;
-
-        public bool enabled
-        {
-            get { return isEnabled; }
-            set { isEnabled = value; if (go is not null) GameObject.Refresh(go); }
-        }
-
-        public bool isActiveAndEnabled { get { return isEnabled && go != null && go.activeInHierarchy; } }
     }
 }

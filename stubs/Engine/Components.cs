@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class AudioSource : Behaviour
+    public class AudioSource : Component
     {
         public AudioClip clip;
         public float volume = 1;
@@ -18,11 +18,9 @@ namespace UnityEngine
             playing = true;
             started = EngineLoop.now;
         }
-
-        public void Stop() { playing = false; }
     }
 
-    public class Animator : Behaviour
+    public class Animator : Component
     {
         readonly Dictionary<string, bool> parameters = new Dictionary<string, bool>();
 

@@ -1,6 +1,5 @@
 // The engine's player loop (no Unity type): frames, messages by name, and the application messages.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -9,15 +8,15 @@ namespace UnityEngine
     public static class EngineLoop
     {
         public const double Step = 0.1;
-        internal static double now;
         internal static int frame;
         internal static List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static List<Pending> invokes = new List<Pending>();
         internal static List<Coroutine> routines = new List<Coroutine>();
-        internal static List<Object> toDestroy = new List<Object>();
+        internal static List<GameObject> toDestroy = new List<GameObject>();
         internal static HashSet<KeyCode> keysNext = new HashSet<KeyCode>(), keysNow = new HashSet<KeyCode>();
         static Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
+        internal static double now { get { return frame * Step; } }
         public static bool QuitRequested { get; internal set; }
         // Exceptions thrown by messages, invokes and coroutines (the engine logs them and goes on).
         public static readonly List<Exception> Errors = new List<Exception>();
@@ -32,7 +31,6 @@ namespace UnityEngine
         public static void Frame()
         {
             frame++;
-            now = frame * Step;
             keysNow = keysNext;
             keysNext = new HashSet<KeyCode>();
             MonoBehaviour[] all = behaviours.ToArray();
@@ -71,7 +69,7 @@ namespace UnityEngine
                 foreach (Component c in mb.go.components) { c.destroyed = true; c.go.destroyed = true; }
             behaviours.Clear(); invokes.Clear(); routines.Clear(); toDestroy.Clear(); keysNext.Clear(); keysNow.Clear();
             Errors.Clear();
-            now = 0; frame = 0; QuitRequested = false;
+            frame = 0; QuitRequested = false;
             LeanTween.tweens.Clear();
             Application.reset();
             Analytics.Analytics.Events.Clear();
@@ -87,7 +85,7 @@ namespace UnityEngine
                 if (mb && mb.gameObject.activeInHierarchy) Send(mb, message, args);
         }
 
-        // Calls the named method (private or public) as the engine sends a message; IEnumerator results run as coroutines.
+        // Calls the named method (private or public) as the engine sends a message.
         internal static void Send(MonoBehaviour mb, string message, params object[] args)
         {
             var key = (mb.GetType(), message, args.Length);
@@ -100,11 +98,7 @@ namespace UnityEngine
             }
             if (m == null)
                 return;
-            try
-            {
-                if (m.Invoke(mb, args) is IEnumerator routine)
-                    mb.StartCoroutine(routine);
-            }
+            try { m.Invoke(mb, args); }
             catch (TargetInvocationException e) { fail(e.InnerException); }
         }
 
@@ -114,48 +108,31 @@ namespace UnityEngine
             Debug.LogException(e);
         }
 
+        // Switches each destroyed object off (OnDisable), marks it and its children destroyed and takes it out of the hierarchy.
         static void destroyPending()
         {
-            Object[] list = toDestroy.ToArray();
+            GameObject[] list = toDestroy.ToArray();
             toDestroy.Clear();
-            foreach (Object o in list)
+            foreach (GameObject g in list)
             {
-                if (!o) continue;
-                if (o is GameObject g)
-                {
-                    g.active = false;
-                    GameObject.Refresh(g);
-                    destroyTree(g);
-                    g.transform.setParent(null);
-                }
-                else if (o is Component c && !(c is Transform))
-                {
-                    if (c is MonoBehaviour mb && mb.live)
-                    {
-                        mb.live = false;
-                        Send(mb, "OnDisable");
-                    }
-                    destroyComponent(c);
-                    c.go.components.Remove(c);
-                }
-                else o.destroyed = true;
+                if (!g) continue;
+                g.active = false;
+                GameObject.Refresh(g);
+                destroyTree(g);
+                g.transform.setParent(null);
             }
         }
 
         static void destroyTree(GameObject g)
         {
             foreach (Component c in g.components)
-                destroyComponent(c);
+            {
+                if (c is MonoBehaviour mb) behaviours.Remove(mb);
+                c.destroyed = true;
+            }
             foreach (Transform child in g.transform)
                 destroyTree(child.gameObject);
             g.destroyed = true;
-        }
-
-        static void destroyComponent(Component c)
-        {
-            if (c is MonoBehaviour mb && behaviours.Remove(mb) && mb.awoken)
-                Send(mb, "OnDestroy");
-            c.destroyed = true;
         }
     }
 }

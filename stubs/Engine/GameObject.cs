@@ -9,15 +9,7 @@ namespace UnityEngine
         [NonSerialized] internal List<Component> components = new List<Component>();
         [NonSerialized] internal bool active = true;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name) : this(name, new Transform()) { }
-
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type t in components)
-                AddComponent(t);
-        }
 
         internal GameObject(string name, Transform t)
         {
@@ -26,9 +18,8 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return (Transform)components[0]; } }
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
-        public bool activeInHierarchy { get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+        internal bool activeInHierarchy { get { return active && !destroyed && (transform.parentT == null || transform.parentT.gameObject.activeInHierarchy); } }
 
         public void SetActive(bool value)
         {
@@ -56,12 +47,6 @@ namespace UnityEngine
                 if (c is T t && c)
                     return t;
             return default(T);
-        }
-
-        public T GetComponentInChildren<T>(bool includeInactive = false)
-        {
-            T[] all = GetComponentsInChildren<T>(includeInactive);
-            return all.Length > 0 ? all[0] : default(T);
         }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
@@ -118,7 +103,7 @@ namespace UnityEngine
                     mb.awoken = true;
                     EngineLoop.Send(mb, "Awake");
                 }
-                bool live = act && mb.enabled && !mb.destroyed;
+                bool live = act && !mb.destroyed;
                 if (live != mb.live)
                 {
                     mb.live = live;

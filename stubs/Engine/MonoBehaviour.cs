@@ -4,7 +4,7 @@ using System.Collections;
 
 namespace UnityEngine
 {
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
         [NonSerialized] internal bool awoken, live, started;
 
@@ -17,23 +17,12 @@ namespace UnityEngine
 
         public void CancelInvoke(string methodName) { EngineLoop.invokes.RemoveAll(p => p.target == this && p.method == methodName); }
 
-        public bool IsInvoking() { return EngineLoop.invokes.Exists(p => p.target == this); }
-
-        public bool IsInvoking(string methodName) { return EngineLoop.invokes.Exists(p => p.target == this && p.method == methodName); }
-
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             var co = new Coroutine { owner = this, routine = routine };
-            co.stack.Push(routine);
             EngineLoop.routines.Add(co);
             co.step();
             return co;
         }
-
-        public void StopCoroutine(IEnumerator routine) { EngineLoop.routines.ForEach(c => { if (c.routine == routine) c.done = true; }); }
-
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-
-        public void StopAllCoroutines() { EngineLoop.routines.ForEach(c => { if (c.owner == this) c.done = true; }); }
     }
 }

@@ -8,12 +8,10 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public static void SetInt(string key, int value) { PlayerPrefs.SetInt(key, value); }
         public static int GetInt(string key, int defaultValue = 0) { return PlayerPrefs.GetInt(key, defaultValue); }
         public static void SetString(string key, string value) { PlayerPrefs.SetString(key, value); }
-        public static string GetString(string key) { return PlayerPrefs.GetString(key, ""); }
-        public static string GetString(string key, string defaultValue) { return PlayerPrefs.GetString(key, defaultValue); }
+        public static string GetString(string key, string defaultValue = "") { return PlayerPrefs.GetString(key, defaultValue); }
         public static void SetBool(string key, bool value) { PlayerPrefs.SetInt(key, value ? 1 : 0); }
         public static bool GetBool(string key, bool defaultValue = false) { return PlayerPrefs.GetInt(key, defaultValue ? 1 : 0) == 1; }
         public static void SetLong(string key, long value) { PlayerPrefs.SetString(key, value.ToString()); }
-        public static long GetLong(string key, long defaultValue = 0) { return long.TryParse(PlayerPrefs.GetString(key, ""), out long v) ? v : defaultValue; }
         public static bool HasKey(string key) { return PlayerPrefs.HasKey(key); }
         public static void DeleteKey(string key) { PlayerPrefs.DeleteKey(key); }
     }

@@ -29,10 +29,10 @@ namespace UnityEngine
         static void set(string key, object value)
         {
             prefs[key] = value;
-            Save();
+            save();
         }
 
-        public static void Save()
+        static void save()
         {
             Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
             File.WriteAllText(path, JsonConvert.SerializeObject(prefs, Formatting.Indented));
@@ -46,13 +46,13 @@ namespace UnityEngine
 
         public static void DeleteKey(string key)
         {
-            if (prefs.Remove(key)) Save();
+            if (prefs.Remove(key)) save();
         }
 
         public static void DeleteAll()
         {
             prefs.Clear();
-            Save();
+            save();
         }
     }
 }

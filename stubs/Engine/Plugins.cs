@@ -10,18 +10,18 @@ namespace UTNotifications
     {
         public class Notification
         {
-            public int triggerInSeconds, id;
+            public int triggerInSeconds;
             public string title, text;
         }
 
         public static Manager Instance { get; } = new Manager();
         public readonly Dictionary<int, Notification> Scheduled = new Dictionary<int, Notification>();
 
-        public bool Initialize(bool willHandleReceivedNotifications, int startId = 0, bool incrementalId = false) { return true; }
+        public void Initialize(bool willHandleReceivedNotifications, int startId, bool incrementalId) { }
 
         public void ScheduleNotification(int triggerInSeconds, string title, string text, int id)
         {
-            Scheduled[id] = new Notification { triggerInSeconds = triggerInSeconds, title = title, text = text, id = id };
+            Scheduled[id] = new Notification { triggerInSeconds = triggerInSeconds, title = title, text = text };
             Console.WriteLine("Notification " + id + " in " + triggerInSeconds + " s: " + title + " - " + text);
         }
     }
@@ -29,7 +29,7 @@ namespace UTNotifications
 
 namespace GameAnalyticsSDK
 {
-    public enum GAErrorSeverity { Undefined, Debug, Info, Warning, Error, Critical }
+    public enum GAErrorSeverity { Error }
 
     // Prints what would be sent to GameAnalytics.
     public static class GameAnalytics
@@ -43,7 +43,7 @@ namespace Firebase.DynamicLinks
 {
     public sealed class ShortDynamicLink
     {
-        public Uri Url { get; internal set; }
+        public Uri Url { get; }
     }
 
     public sealed class DynamicLinkComponents

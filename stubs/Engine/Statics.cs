@@ -1,4 +1,4 @@
-// Stand-in for the engine's static services: Mathf, Random, Time, Input, Debug, Application.
+// Stand-in for the engine's static services: Mathf, Random, Input, Debug, Application.
 using System;
 using System.Collections.Generic;
 
@@ -17,14 +17,7 @@ namespace UnityEngine
         public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
     }
 
-    public static class Time
-    {
-        public static float time { get { return (float)EngineLoop.now; } }
-        public static float deltaTime { get { return (float)EngineLoop.Step; } }
-        public static float unscaledDeltaTime { get { return (float)EngineLoop.Step; } }
-    }
-
-    public enum KeyCode { None = 0, Escape = 27 }
+    public enum KeyCode { Escape = 27 }
 
     public static class Input
     {
@@ -39,7 +32,7 @@ namespace UnityEngine
         public static void LogException(Exception exception) { Console.WriteLine("Exception: " + exception); }
     }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
     public static class Application
     {

@@ -12,14 +12,9 @@ namespace UnityEngine
         public Vector3 position;
         public Vector3 localScale = Vector3.one;
 
-        public Transform parent { get { return parentT; } set { SetParent(value); } }
-        public int childCount { get { return kids.Count; } }
-        public Transform GetChild(int index) { return kids[index]; }
         public IEnumerator GetEnumerator() { return new List<Transform>(kids).GetEnumerator(); }
 
-        public void SetParent(Transform p) { SetParent(p, true); }
-
-        public void SetParent(Transform p, bool worldPositionStays)
+        public void SetParent(Transform p)
         {
             setParent(p);
             GameObject.Refresh(go);
@@ -32,20 +27,18 @@ namespace UnityEngine
             if (p != null) p.kids.Add(this);
         }
 
-        public int GetSiblingIndex() { return parentT == null ? 0 : parentT.kids.IndexOf(this); }
+        public int GetSiblingIndex() { return parentT.kids.IndexOf(this); }
 
         public void SetSiblingIndex(int index)
         {
-            if (parentT == null) return;
             parentT.kids.Remove(this);
-            parentT.kids.Insert(Math.Max(0, Math.Min(index, parentT.kids.Count)), this);
+            parentT.kids.Insert(index, this);
         }
     }
 
     public class RectTransform : Transform
     {
         public Vector3 anchoredPosition3D;
-        public Vector2 sizeDelta = new Vector2(100, 100);
 
         public Vector2 anchoredPosition
         {
@@ -53,6 +46,7 @@ namespace UnityEngine
             set { anchoredPosition3D = new Vector3(value.x, value.y, anchoredPosition3D.z); }
         }
 
-        public Rect rect { get { return new Rect(-sizeDelta.x / 2, -sizeDelta.y / 2, sizeDelta.x, sizeDelta.y); } }
+        // Nothing is laid out here: every rectangle has the same size.
+        public Rect rect { get { return new Rect { height = 100 }; } }
     }
 }

@@ -3,21 +3,17 @@ using UnityEngine.Events;
 
 namespace UnityEngine.UI
 {
-    public class UIBehaviour : Behaviour { }
+    public class UIBehaviour : Component { }
 
-    public class Graphic : UIBehaviour
-    {
-        public Color color = Color.white;
-    }
-
-    public class Text : Graphic
+    public class Text : UIBehaviour
     {
         public string text = "";
     }
 
-    public class Image : Graphic
+    public class Image : UIBehaviour
     {
         public Sprite sprite;
+        public Color color = Color.white;
         public float fillAmount = 1;
 
         public void SetNativeSize() { }
@@ -30,10 +26,7 @@ namespace UnityEngine.UI
 
     public class Button : Selectable
     {
-        [System.Serializable]
-        public class ButtonClickedEvent : UnityEvent { }
-
-        public ButtonClickedEvent onClick = new ButtonClickedEvent();
+        public UnityEvent onClick = new UnityEvent();
     }
 
     public class InputField : Selectable

@@ -13,29 +13,24 @@ namespace UnityEngine
         public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
     }
 
-    public class WWW : IDisposable
+    // Read once the coroutine that yields it resumes, when the answer is in.
+    public class WWW
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         readonly Task task;
-        volatile bool done;
         string body, failure;
-
-        public WWW(string url) : this(url, null) { }
 
         public WWW(string url, WWWForm form)
         {
-            this.url = url;
             task = fetch(form == null ? client.GetAsync(url) : client.PostAsync(url, new FormUrlEncodedContent(form.fields)));
         }
 
-        public string url { get; }
-        public bool isDone { get { return done; } }
         // Null while no error; set when the host can't be reached or the answer is not 2xx.
         public string error { get { return failure; } }
-        public string text { get { return done ? body : ""; } }
-        public AssetBundle assetBundle { get { return done && failure == null ? new AssetBundle { name = url } : null; } }
+        public string text { get { return body; } }
+        public AssetBundle assetBundle { get { return failure == null ? new AssetBundle() : null; } }
 
-        public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
+        public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url, null); }
 
         async Task fetch(Task<HttpResponseMessage> request)
         {
@@ -51,13 +46,10 @@ namespace UnityEngine
                 failure = e is TaskCanceledException ? "Request timeout" : "Cannot connect to destination host";
                 body = "";
             }
-            done = true;
         }
 
         // The loop waits for the reply within the frame, so a coroutine resumes as soon as the answer is in.
         internal void waitDone() { task.Wait(); }
-
-        public void Dispose() { }
     }
 
     public static class JsonUtility

@@ -83,26 +83,13 @@ namespace GameServerStandIn
             Task.Run(listen);
         }
 
-        public void Stop()
-        {
-            listener.Close();
-        }
-
         #region Transport
 
         private async Task listen()
         {
             while (listener.IsListening)
             {
-                HttpListenerContext context;
-                try
-                {
-                    context = await listener.GetContextAsync();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
+                HttpListenerContext context = await listener.GetContextAsync();
                 try
                 {
                     lock (Players)
@@ -190,7 +177,7 @@ namespace GameServerStandIn
                 answer["getLatestVersion"] = Settings["latestVersion"];
             }
             JToken offer = Settings["offer"];
-            if (offer != null && offer.Type == JTokenType.Object && DateTime.UtcNow >= (DateTime)offer["start"] && DateTime.UtcNow <= (DateTime)offer["end"])
+            if (offer.Type == JTokenType.Object && DateTime.UtcNow >= (DateTime)offer["start"] && DateTime.UtcNow <= (DateTime)offer["end"])
             {
                 answer["offer"] = offer;
             }
@@ -221,10 +208,7 @@ namespace GameServerStandIn
         {
             if (player.Uid == null)
             {
-                do
-                {
-                    player.Uid = new string(Enumerable.Range(0, 8).Select(i => UidChars[random.Next(UidChars.Length)]).ToArray());
-                } while (Players.Values.Count(p => p.Uid == player.Uid) > 1);
+                player.Uid = new string(Enumerable.Range(0, 8).Select(i => UidChars[random.Next(UidChars.Length)]).ToArray());
                 player.Username = "Pioneer" + player.Uid;
             }
             return new JObject
@@ -254,8 +238,7 @@ namespace GameServerStandIn
 
         private JObject reset(Player player, Dictionary<string, string> request)
         {
-            long saveTs = saveTime(request["save"]);
-            if (saveTs > DateTime.UtcNow.Ticks)
+            if ((long)JObject.Parse(request["save"])["lastSaveTs"] > DateTime.UtcNow.Ticks)
             {
                 return new JObject { ["promptIncompatibleDates"] = true };
             }
@@ -307,7 +290,7 @@ namespace GameServerStandIn
 
         private JObject setParent(Player player, Dictionary<string, string> request)
         {
-            Player parent = Players.Values.FirstOrDefault(p => p.Uid != null && p.Uid == request["parentUid"]);
+            Player parent = Players.Values.FirstOrDefault(p => p.Uid == request["parentUid"]);
             if (parent == null)
             {
                 throw new Refused("This family ID does not exist.");
@@ -368,12 +351,8 @@ namespace GameServerStandIn
 
         private JObject submitScore(Player player, Dictionary<string, string> request)
         {
-            double score;
-            if (!double.TryParse(request["score"], NumberStyles.Float, CultureInfo.InvariantCulture, out score))
-            {
-                score = double.Parse(request["score"]);
-            }
-            player.Score = score;
+            // the game sends the score in its current culture
+            player.Score = double.Parse(request["score"]);
             return new JObject { ["rank"] = ranking("score").IndexOf(player) + 1 };
         }
 
@@ -481,12 +460,7 @@ namespace GameServerStandIn
         /// </summary>
         private static bool isAhead(string held, string sent)
         {
-            return held != null && (double?)JObject.Parse(held)["lifetimeProfits"] > (double?)JObject.Parse(sent)["lifetimeProfits"];
-        }
-
-        private static long saveTime(string save)
-        {
-            return (long?)JObject.Parse(save)["lastSaveTs"] ?? 0;
+            return held != null && (double)JObject.Parse(held)["lifetimeProfits"] > (double)JObject.Parse(sent)["lifetimeProfits"];
         }
 
         private JToken readData(string name)

@@ -13,8 +13,6 @@ namespace WildWestSaga.AdsFramework
 
         private static AdsFrameworkManagerAdapter instance;
 
-        private LoadingOverlay loadingOverlay;
-
         public static AdsFrameworkManagerAdapter Instance
         {
             get
@@ -27,9 +25,9 @@ namespace WildWestSaga.AdsFramework
             }
         }
 
+        // No ad loads here, so the overlay is never shown.
         public void Initialise(LoadingOverlay newLoadingOverlay)
         {
-            loadingOverlay = newLoadingOverlay;
         }
 
         public bool HasAdReady()

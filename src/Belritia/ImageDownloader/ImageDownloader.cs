@@ -3,18 +3,13 @@ using UnityEngine;
 namespace Belritia.ImageDownloader
 {
     /// <summary>
-    /// Downloads images from the assets server.
+    /// The downloader of images from the assets server. No picture is drawn here, so it
+    /// downloads nothing and keeps no address.
     /// </summary>
     public class ImageDownloader : MonoBehaviour
     {
-        private string baseUrl;
-
-        /// <summary>
-        /// The base address that image paths are relative to.
-        /// </summary>
         public void SetUrl(string url)
         {
-            baseUrl = url;
         }
     }
 }

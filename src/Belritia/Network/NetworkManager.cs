@@ -2,15 +2,14 @@ using UnityEngine;
 using Newtonsoft.Json.Linq;
 using System.Collections;
 using System.Collections.Generic;
-using Belritia.Utils;
 
 namespace Belritia.Network
 {
     /// <summary>
-    /// Plain HTTP client for the game server: posts form fields to the server URL joined with a
-    /// path and hands the finished WWW to handleResponse.
+    /// Base of the game server's clients: a subclass posts to the server URL joined with a path
+    /// and runs Request, which hands the finished WWW to handleResponse.
     /// </summary>
-    public class NetworkManager
+    public abstract class NetworkManager
     {
         protected string serverUrl;
 
@@ -21,23 +20,13 @@ namespace Belritia.Network
         }
 
         /// <summary>
-        /// Joins the server URL with a relative path such as "player/reset".
+        /// Joins the server URL, which ends in "/", with a relative path such as "player/reset".
         /// </summary>
         public string MURL(string relativePath) {
-            return serverUrl.TrimEnd('/') + "/" + relativePath;
+            return serverUrl + relativePath;
         }
 
-        public virtual WWW PostRequest(string url, Dictionary<string, string> data, System.Action<JObject> onComplete)
-        {
-            WWWForm form = new WWWForm();
-            foreach(KeyValuePair<string, string> field in data) {
-                form.AddField(field.Key, field.Value);
-            }
-            currentState = NetworkState.Waiting;
-            WWW www = new WWW(url, form);
-            CoroutineUtil.Instance.StartCoroutine(Request(www, onComplete));
-            return www;
-        }
+        public abstract WWW PostRequest(string url, Dictionary<string, string> data, System.Action<JObject> onComplete);
 
         protected IEnumerator Request(WWW www, System.Action<JObject> onComplete)
         {
@@ -46,15 +35,11 @@ namespace Belritia.Network
             handleResponse(www, onComplete);
         }
 
+        /// <summary>
+        /// Subclasses read the finished request here.
+        /// </summary>
         protected virtual void handleResponse(WWW www, System.Action<JObject> onComplete)
         {
-            if(string.IsNullOrEmpty(www.error)) {
-                if(onComplete != null) {
-                    onComplete(JObject.Parse(www.text));
-                }
-            } else {
-                Debug.LogError(www.error);
-            }
         }
     }
 }

@@ -3,24 +3,14 @@ using UnityEngine;
 namespace Belritia.Utils
 {
     /// <summary>
-    /// Scene object that runs coroutines for plain classes. Made on first use when the scene has
-    /// none.
+    /// Scene object that runs coroutines for plain classes.
     /// </summary>
     public class CoroutineUtil : MonoBehaviour
     {
-        private static CoroutineUtil instance;
-
-        public static CoroutineUtil Instance {
-            get {
-                if(instance == null) {
-                    instance = new GameObject("CoroutineUtil").AddComponent<CoroutineUtil>();
-                }
-                return instance;
-            }
-        }
+        public static CoroutineUtil Instance { get; private set; }
 
         void Awake() {
-            instance = this;
+            Instance = this;
         }
     }
 }

@@ -8,7 +8,6 @@ namespace WildWestSaga.Upgrades.ItemTypes
     [Serializable]
     public class GoldUpgrade
     {
-        public string Name;
         public int Cost;
         public GoldUpgradeType GUType;
         public float Value;
