@@ -104,6 +104,7 @@ namespace Game.Tests
             // The next launch's log-in tells the family's size.
             GameManager gm = Start();
             Assert.Contains("NotificationHandler.descriptionTxt: Deed Unlocked! Big House On The Prairie stage 1", Screen);
+            Assert.Equal("DeedsIcons[6]", Fields.Get<UnityEngine.UI.Image>(Find<NotificationHandler>(), "iconImg").sprite.name);
             Assert.Equal("Great_Family Bronze", string.Join(",", AchievementsManager.Instance.GetTrophiesEarned().Select(t => t.AchievementId + " " + t.TrophyType)));
 
             double cash = gm.GetMoneyHandler().Cash.Amount;
