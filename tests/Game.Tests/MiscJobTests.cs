@@ -61,7 +61,7 @@ namespace Game.Tests
             closeFirstWindows("NoPressed");
             child("SettingsController.musicBar").GetComponent<UnityEngine.UI.Scrollbar>().value = 0.5f;
             Run("click SettingsController.OnMusicValueChanged");
-            Assert.Equal(new[] { 0.5f, 0f }, new[] { "musicSources[0]", "audioSources[0]" }.Select(s => source("AudioController." + s).volume));
+            Assert.Equal(new[] { 0.5f, 0f }, new[] { "MusicControl.BaseSource", "PurchasesSfxController.purchaseAudioSrc" }.Select(s => source(s).volume));
 
             MusicControl music = Find<MusicControl>();
             EngineLoop.Run(20.1f);
