@@ -519,6 +519,7 @@ namespace WildWestSaga {
                     // the reward was given so grant gold
                     int goldAmount = response["voucherReward"].ToObject<int>();
                     ((ScriptManagers.ShopManager)managers[shopIndex]).BoughtGold(goldAmount);
+                    Achievements.AchievementsManager.Instance.GetAchievement(Achievements.AchievementIds.Treasury_Manager).AddProgress(goldAmount);
 
                     // show pop up of thank you
                     PopUp.PopUpManager.Instance.ShowPopUp(() => { closePopUp(); }, "Your voucher has given you " + goldAmount + " Gold Coins! ");

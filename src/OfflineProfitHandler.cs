@@ -175,6 +175,7 @@ namespace WildWestSaga {
         private void onAdWatch() {
             removeAdListeners();
             watchedAd = true;
+            Achievements.AchievementsManager.Instance.GetAchievement(Achievements.AchievementIds.Advertising).IncrementByOne();
             if(infoPanelAnim.gameObject.activeSelf) {
                 infoPanelAnim.SetBool("watchedAd", watchedAd);
             }

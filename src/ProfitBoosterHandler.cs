@@ -1,4 +1,5 @@
 using System;
+using Achievements;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -78,13 +79,15 @@ namespace WildWestSaga
         }
 
         /// <summary>
-        /// The piano's tap.
+        /// The piano's tap; a tap that plays counts for the tap and piano deeds.
         /// </summary>
         public void PlayPiano()
         {
             if (IsBoosterReady)
             {
                 ActivateBooster(PLAY_SECONDS, false);
+                AchievementsManager.Instance.GetAchievement(AchievementIds.Tap_Achievements).IncrementByOne();
+                AchievementsManager.Instance.GetAchievement(AchievementIds.Piano_Player).AddProgress(PLAY_SECONDS);
             }
         }
 

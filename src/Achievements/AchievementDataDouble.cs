@@ -76,6 +76,11 @@ namespace Achievements
             SetProgress(Progress + 1);
         }
 
+        public void AddProgress(double amount)
+        {
+            SetProgress(Progress + amount);
+        }
+
         /// <summary>
         /// The state is updated before any callback runs: the Perfectionist recount calls
         /// SetProgress again from inside the stage-reached callback, and that second call must

@@ -12,6 +12,10 @@ namespace Achievements
         /// </summary>
         void SetProgress(double progress);
         void IncrementByOne();
+        /// <summary>
+        /// Adds the amount to the progress, for deeds that count a running total.
+        /// </summary>
+        void AddProgress(double amount);
         int GetStagesReached();
         int GetStagesClaimed();
         int GetStagesCount();

@@ -1,4 +1,5 @@
 using System;
+using Achievements;
 using UnityEngine;
 using UnityEngine.UI;
 using WildWestSaga.AdsFramework;
@@ -84,7 +85,10 @@ namespace WildWestSaga.Ads
         /// </summary>
         public void WatchAd()
         {
-            AdsFrameworkManagerAdapter.Instance.ShowRewardedAd(() => AddBonusTicks(POOL_TICKS));
+            AdsFrameworkManagerAdapter.Instance.ShowRewardedAd(() => {
+                AddBonusTicks(POOL_TICKS);
+                AchievementsManager.Instance.GetAchievement(AchievementIds.Advertising).IncrementByOne();
+            });
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using Achievements;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using UnityEngine.UI;
@@ -145,6 +146,7 @@ namespace WildWestSaga.Businesses
             {
                 manager.Money.AddCash(ProfitPerCycle);
                 CollectTimestamp = DateTime.UtcNow.Ticks;
+                AchievementsManager.Instance.GetAchievement(AchievementIds.Tap_Achievements).IncrementByOne();
             }
         }
 

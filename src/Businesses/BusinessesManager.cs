@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Achievements;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using WildWestSaga.ScriptManagers;
@@ -405,9 +406,21 @@ namespace WildWestSaga.Businesses
 
         #region Private functions
 
+        /// <summary>
+        /// Feeds the deeds: the cash spent, an unlock (the levels bought are all the business has)
+        /// and the level of the business id that the slot holds in this area.
+        /// </summary>
         private void onLevelUp(BusinessHandler self, int count, ObscuredDouble amount)
         {
             CalculateCostsAndProfits();
+            AchievementsManager deeds = AchievementsManager.Instance;
+            deeds.GetAchievement(AchievementIds.Businesses_Net_Worth).AddProgress(amount);
+            if (self.PaidLevel == count)
+            {
+                deeds.GetAchievement(AchievementIds.Businessman).IncrementByOne();
+            }
+            int businessId = GetAreaBusinessIds(area)[Array.IndexOf(businesses, self)];
+            deeds.GetAchievement(AchievementIds.Business_0_Tycoon + businessId).SetProgress(self.Level);
         }
 
         private void resetLevels()

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Achievements;
 using UnityEngine;
 using WildWestSaga.SaveLoadData;
 using WildWestSaga.ScriptManagers;
@@ -17,6 +18,10 @@ namespace WildWestSaga.Cards
         public event Action CardsChangedEvent;
 
         #endregion
+
+        [Tooltip("Reference to the analytics to send data.")]
+        [SerializeField]
+        private Analytics.AnalyticsController analytics;
 
         // Amount owned of each card, indexed by card id. Set from the component's creation, as
         // BusinessesManager may read it before this manager is initialised.
@@ -97,8 +102,32 @@ namespace WildWestSaga.Cards
             ++cardAmounts[cardId];
         }
 
+        /// <summary>
+        /// Feeds the card deeds and analytics with the cards held: all, of each quality and the
+        /// different cards.
+        /// </summary>
         private void raiseCardsChanged()
         {
+            int total = 0;
+            int different = 0;
+            int[] byQuality = new int[4];
+            for (int cardId = 0; cardId < cardAmounts.Length; ++cardId)
+            {
+                if (cardAmounts[cardId] > 0)
+                {
+                    total += cardAmounts[cardId];
+                    ++different;
+                    byQuality[(int)CardsBoostManager.GetCardQualityType(cardId)] += cardAmounts[cardId];
+                }
+            }
+            AchievementsManager.Instance.GetAchievement(AchievementIds.Cards_Collected).SetProgress(total);
+            AchievementsManager.Instance.GetAchievement(AchievementIds.Unique_Cards_Collected).SetProgress(different);
+            analytics.TotalCards(total);
+            analytics.LowCards(byQuality[(int)CardQualityType.Plain]);
+            analytics.MediumCards(byQuality[(int)CardQualityType.Special]);
+            analytics.HighCards(byQuality[(int)CardQualityType.Unique]);
+            analytics.LeaderCards(byQuality[(int)CardQualityType.Master]);
+
             if (CardsChangedEvent != null)
             {
                 CardsChangedEvent();

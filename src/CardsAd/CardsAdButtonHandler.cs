@@ -1,4 +1,5 @@
 using System;
+using Achievements;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -71,6 +72,7 @@ namespace WildWestSaga.CardsAd
 
         void onAdWatched()
         {
+            AchievementsManager.Instance.GetAchievement(AchievementIds.Advertising).IncrementByOne();
             // The round is counted before the cards' change saves the game.
             if (++ClaimedCards >= ADS_PER_ROUND)
             {

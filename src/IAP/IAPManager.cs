@@ -30,6 +30,10 @@ namespace WildWestSaga.IAP
         [SerializeField]
         private ShopItemData[] items;
 
+        [Tooltip("Reference to the analytics to send data.")]
+        [SerializeField]
+        private Analytics.AnalyticsController analytics;
+
         private StoreRequests storeRequests;
 
         // boosters at their maximum, which can't be bought any more
@@ -98,6 +102,7 @@ namespace WildWestSaga.IAP
                         if (paid)
                         {
                             GameManager.Instance.GetShopManager().BoughtGold(item.GoldAmount);
+                            analytics.GoldBought(GameManager.Instance.GetShopManager().TotalBoughtGold);
                             if (BoughtSomething != null)
                             {
                                 BoughtSomething();

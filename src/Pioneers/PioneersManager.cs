@@ -1,4 +1,5 @@
 using System;
+using Achievements;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using UnityEngine.UI;
@@ -34,6 +35,10 @@ namespace WildWestSaga.Pioneers
         private Text claimText;
         [SerializeField]
         private Text pioneersText;
+
+        [Tooltip("Reference to the analytics to send data.")]
+        [SerializeField]
+        private Analytics.AnalyticsController analytics;
 
         [Tooltip("Chances of each card quality for the cards a reset earns, for 1 to 5 cards.")]
         [SerializeField]
@@ -83,11 +88,13 @@ namespace WildWestSaga.Pioneers
 
         /// <summary>
         /// Claims the pioneers of the run into the city and moves on to the next city. A reset
-        /// with gold keeps the effectiveness that upgrades gave.
+        /// with gold keeps the effectiveness that upgrades gave. The deeds and analytics count
+        /// the reset, the pioneers claimed and the settlers held.
         /// </summary>
         public override void Reset(bool withGold)
         {
             double claim = getClaimable();
+            int area = GameProgressStatics.GetAreaIndex(CurrentData.CityIndex);
             if (CurrentData.CityIndex < CurrentData.CitiesSettlers.Length)
             {
                 CurrentData.CitiesSettlers[CurrentData.CityIndex] = (ObscuredDouble)claim;
@@ -102,6 +109,12 @@ namespace WildWestSaga.Pioneers
             {
                 effectiveness = BASE_EFFECTIVENESS;
             }
+            AchievementsManager.Instance.GetAchievement(AchievementIds.Great_Founder).IncrementByOne();
+            AchievementsManager.Instance.GetAchievement(AchievementIds.Great_Leader).AddProgress(claim);
+            AchievementsManager.Instance.GetAchievement(AchievementIds.Mayor).SetProgress(CurrentData.Settlers.Amount);
+            analytics.LifetimePioneers(CurrentData.CurrentPioneers.Amount + CurrentData.SacrificedPioneers.Amount, area);
+            analytics.CurrentSettlers(CurrentData.Settlers.Amount, area);
+            analytics.Cities(CurrentData.CityIndex);
             raisePioneersChanged();
         }
 
@@ -144,6 +157,8 @@ namespace WildWestSaga.Pioneers
             CurrentData.CurrentPioneers.SetAmount(CurrentData.CurrentPioneers.Amount - amount);
             CurrentData.SacrificedPioneers.SetAmount(CurrentData.SacrificedPioneers.Amount + amount);
             CurrentData.CurrentSacrificedPioneers.SetAmount(CurrentData.CurrentSacrificedPioneers.Amount + amount);
+            AchievementsManager.Instance.GetAchievement(AchievementIds.Collateral_Damage_Specialist).AddProgress(amount);
+            analytics.SacrificedPioneers(CurrentData.SacrificedPioneers.Amount, GameProgressStatics.GetAreaIndex(CurrentData.CityIndex));
             raisePioneersChanged();
             return true;
         }

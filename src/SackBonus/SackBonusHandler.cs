@@ -1,4 +1,5 @@
 using System;
+using Achievements;
 using UnityEngine;
 
 namespace WildWestSaga.SackBonus
@@ -59,6 +60,7 @@ namespace WildWestSaga.SackBonus
         /// </summary>
         public void OpenSack()
         {
+            AchievementsManager.Instance.GetAchievement(AchievementIds.Town_Marshal).IncrementByOne();
             BonusType = (RandomBonusType)UnityEngine.Random.Range(0, 3);
             switch (BonusType)
             {

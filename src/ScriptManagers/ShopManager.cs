@@ -1,3 +1,4 @@
+using Achievements;
 using UnityEngine;
 using UnityEngine.UI;
 using WildWestSaga.WindowHandlers;
@@ -17,6 +18,10 @@ namespace WildWestSaga.ScriptManagers
         private WindowHandlerBase shopWindow;
         [SerializeField]
         private Text goldText;
+
+        [Tooltip("Reference to the analytics to send data.")]
+        [SerializeField]
+        private Analytics.AnalyticsController analytics;
 
         public int CurrentGold { get; private set; }
 
@@ -44,6 +49,7 @@ namespace WildWestSaga.ScriptManagers
         public void GrantFreeGold(int amount)
         {
             CurrentGold += amount;
+            AchievementsManager.Instance.GetAchievement(AchievementIds.Treasury_Manager).AddProgress(amount);
         }
 
         public void BoughtGold(int amount)
@@ -60,6 +66,7 @@ namespace WildWestSaga.ScriptManagers
         {
             CurrentGold -= amount;
             TotalSpentGold += amount;
+            analytics.GoldSpent(TotalSpentGold);
         }
 
         public void OpenShop()

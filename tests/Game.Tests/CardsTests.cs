@@ -68,7 +68,7 @@ namespace Game.Tests
         {
             CardsAdManager adMan = Fields.Add<CardsAdManager>(("CardChances", new[] {
                 new IntegerList { Numbers = new[] { 1, 0, 0, 0 } }, new IntegerList { Numbers = new[] { 0, 0, 0, 1 } } }));
-            CardsManager cardsMan = Fields.Add<CardsManager>();
+            CardsManager cardsMan = Fields.Add<CardsManager>(("analytics", Fields.Add<WildWestSaga.Analytics.AnalyticsController>()));
             GameObject windowGo = new GameObject("showcase window");
             EarnedCardsShowcaseManager showcase = Fields.Add<EarnedCardsShowcaseManager>(("window", windowGo.AddComponent<GameObjectWindowHandler>()),
                 ("cardsText", new GameObject("text").AddComponent<Text>()));

@@ -55,6 +55,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void PioneersCitiesCardsAndGoldSendTheirMilestonesOnceAcrossARestart()
+        {
+            GameManager gm = Start();
+            gm.GetMoneyHandler().SetAreaProfits(1e13);
+            gm.GetMoneyHandler().InvestorsManager.CurrentData.CityIndex = 5;
+            gm.GetShopManager().SetGold(100, 0, 0);
+            // Over a thousand pioneers claimed into the sixth city, a thousand spent, two packs of cards.
+            Run("click GameManager.RequestFreeReset", "wait 0.3", "click UpgradesManager.BuyUpgrade Investor 2", "click ShopPack.BuyPack 0", "click ShopPack.BuyPack 0");
+            string[] first = UnityEngine.Analytics.Analytics.Events.Select(e => e.name.Split(' ')[0]).ToArray();
+            Assert.Subset(first.ToHashSet(), new[] { "1-A00LTP01", "1-A00CS01", "3-A01C01", "1-A00SP01", "4-ALLC00010", "4-TOKSP00050" }.ToHashSet());
+
+            EngineLoop.SendApplicationQuit();
+            gm = Start();
+            Run("click GameManager.RequestFreeReset", "wait 0.3");
+            Assert.Equal(2, gm.ResetsCounts);
+            Assert.Empty(UnityEngine.Analytics.Analytics.Events.Select(e => e.name.Split(' ')[0]).Intersect(first));
+        }
+
+        [Fact]
         public void SoundFollowsTheSettingsThePianoAndPurchases()
         {
             GameManager gm = Start();

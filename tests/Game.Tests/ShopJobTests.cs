@@ -93,6 +93,34 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void PlayingFeedsTheDeedsAndTheirProgressSurvivesARestart()
+        {
+            GameManager gm = Start();
+            gm.GetMoneyHandler().SetCash(1e6);
+            gm.GetShopManager().SetGold(10, 0, 0);
+            UnityEngine.Random.InitState(1); // the sack gives gold
+            // Business 2 unlocked then 10 levels more; a tap on a ready business and on the piano.
+            Run("click PopUpManager.popUp.NoPressed", "click BusinessHandler[1].LevelUp", "click LevelUpSetsHandler.NextSet", "click BusinessHandler[1].LevelUp",
+                "wait 1.1", "click BusinessHandler[0].Collect", "click ProfitBoosterHandler.PlayPiano", "click SackBonusHandler.OpenSack",
+                "click AdsPanelHandler.WatchAd", "click ShopPack.BuyCard 1", "click GameManager.RequestFreeReset", "wait 0.3");
+            Func<AchievementIds, double> progress = id => ((AchievementDataDouble)AchievementsManager.Instance.GetAchievement(id)).Progress;
+            var fed = new[] { AchievementIds.Tap_Achievements, AchievementIds.Piano_Player, AchievementIds.Businessman, AchievementIds.Town_Marshal,
+                AchievementIds.Great_Founder, AchievementIds.Treasury_Manager, AchievementIds.Advertising, AchievementIds.Business_1_Tycoon };
+            Assert.Equal(new double[] { 2, 3600, 1, 1, 1, 2, 1, 11 }, fed.Select(progress));
+            Assert.True(progress(AchievementIds.Businesses_Net_Worth) > 10 && progress(AchievementIds.Unique_Cards_Collected) >= 1);
+            Assert.Contains("NotificationHandler.descriptionTxt: Deed Unlocked! ", Screen);
+
+            // The two taps reached the first stage: its claim pays its reward.
+            double cash = gm.GetMoneyHandler().Cash.Amount;
+            Run("click HeroicDeedsManager.ClaimStage " + (int)AchievementIds.Tap_Achievements);
+            Assert.Equal(cash + 1e7, gm.GetMoneyHandler().Cash.Amount);
+
+            EngineLoop.SendApplicationQuit();
+            Start();
+            Assert.Equal(new double[] { 2, 3600, 1, 1, 1, 2, 1, 11 }, fed.Select(progress));
+        }
+
+        [Fact]
         public void AFamilyOfFiveUnlocksADeedWithItsTrophyAndBannerAndItsClaimPays()
         {
             Start();

@@ -39,7 +39,7 @@ namespace Game.Tests
                 PopUp = make<PopUpHandler>(popUpGo);
                 make<PopUpManager>(null, "popUp", PopUp);
 
-                var pioneers = make<PioneersManager>();
+                var pioneers = make<PioneersManager>(null, "analytics", make<WildWestSaga.Analytics.AnalyticsController>());
                 Money = make<MoneyHandler>(null, "investorsManager", pioneers);
                 var slots = new BusinessHandler[10];
                 for (int i = 0; i < slots.Length; ++i)
