@@ -212,6 +212,7 @@ namespace WildWestSaga.Outlaws {
                 business.SetManaged(managed[slot]);
                 business.SetOutlawFactors(costFactors[slot], timeFactors[slot]);
             }
+            businessesManager.CalculateCostsAndProfits();
             quickBuyBtn.SetActive(quickBuy);
         }
 

@@ -63,9 +63,10 @@ namespace Game.Tests
             double cash = gm.GetMoneyHandler().Cash.Amount;
             Assert.True(cash > 0 && cash % 3 == 0, "cash " + cash);
 
-            gm.GetMoneyHandler().InvestorsManager.CurrentData.CurrentPioneers.SetAmount(1010);
-            Run("click UpgradesManager.BuyUpgrade Investor 0", "click OutlawHandler[30].BuyManager");
+            gm.GetMoneyHandler().InvestorsManager.CurrentData.CurrentPioneers.SetAmount(1110);
+            Run("click UpgradesManager.BuyUpgrade Investor 0", "click OutlawHandler[30].BuyManager", "click OutlawHandler[10].BuyManager");
             Assert.Contains("BusinessHandler[0].profitText: $ 9.00", Screen);
+            Assert.Contains("BeltHandler.profitText: $ 0.90 /sec", Screen); // Penny: ten times the cycle
             Assert.True(Find<EZUpgradeHandler>().gameObject.activeSelf);
             Assert.Equal(new[] { true, false }, save["managers"].ToObject<bool[]>().Take(2));
         }
