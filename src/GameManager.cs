@@ -441,6 +441,10 @@ namespace WildWestSaga {
                     bonuses.Add(new TimestampBonus(endDt.Ticks, 2, "piano"));
                 }
             }
+            // check random bonus: its pool ends with the sack's boost
+            if (sackBonusHandler.ActiveBonusEndTs > System.DateTime.UtcNow.Ticks) {
+                bonuses.Add(new TimestampBonus(sackBonusHandler.ActiveBonusEndTs, sackBonusHandler.BoostBonusMultiplier, "sack"));
+            }
 
             // The multipliers of bonuses active right now are recorded separately from the timed
             // pools.

@@ -36,11 +36,13 @@ namespace Game.Tests
             Assert.Contains("going downhill", scheduled[10].text);
 
             gm.GetMoneyHandler().SetCash(5000);
-            Run("click OutlawHandler[0].BuyManager");
+            UnityEngine.Random.InitState(5); // the sack's x2 counts for its ten minutes only
+            Run("click OutlawHandler[0].BuyManager", "click SackBonusHandler.OpenSack");
             EngineLoop.SendApplicationQuit();
 
             Assert.Equal(3, scheduled.Count);
             Assert.Contains(" Wild Dollars are waiting", scheduled[12].text);
+            Assert.Contains("173.40 Thousand", scheduled[10].text);
         }
 
         [Fact]
