@@ -50,6 +50,14 @@ namespace WildWestSaga.CardsBoost
         private List<int> shownCards = new List<int>();
         private List<int> pickedCards = new List<int>();
 
+        /// <summary>
+        /// Gold cost of the next level of the rarer free cards booster.
+        /// </summary>
+        public int RarerCardsCost
+        {
+            get { return RarerCardsCosts.Numbers[free]; }
+        }
+
         public void RegisterShopManager(ScriptManagers.ShopManager newShopManager)
         {
             shopManager = newShopManager;
@@ -112,7 +120,7 @@ namespace WildWestSaga.CardsBoost
                 return;
             }
 
-            int cost = itemId == "GetRarerFreeCards" ? RarerCardsCosts.Numbers[free] : boosterCost;
+            int cost = itemId == "GetRarerFreeCards" ? RarerCardsCost : boosterCost;
             if (shopManager.CurrentGold < cost)
             {
                 PopUpManager.Instance.ShowPopUp("You need " + (cost - shopManager.CurrentGold) + " more gold to buy this.");

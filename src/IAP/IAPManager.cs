@@ -29,6 +29,8 @@ namespace WildWestSaga.IAP
         [Tooltip("The shop's items, from src/Data/IAPManager.json.")]
         [SerializeField]
         private ShopItemData[] items;
+        [SerializeField]
+        private CardsBoost.CardsBoostWindowManager cardsBoostWindow;
 
         [Tooltip("Reference to the analytics to send data.")]
         [SerializeField]
@@ -52,7 +54,8 @@ namespace WildWestSaga.IAP
         }
 
         /// <summary>
-        /// The card (patent) prices live in the cards shop; the items here have fixed prices.
+        /// The card (patent) prices live in the cards shop; the items here have fixed prices, but
+        /// for the rarer free cards, which cost the cards window's price of their next level.
         /// </summary>
         public void UpdatePatentsCosts()
         {
@@ -71,13 +74,15 @@ namespace WildWestSaga.IAP
             }
             else if (!boughtBoosters.Contains(item.id))
             {
-                PopUpManager.Instance.ShowPopUp(() => { PopUpManager.Instance.ClosePopUp(); buyBooster(item); }, GameManager.Instance.GetBoosterBuyDescription(item) + " (" + item.GoldCost + " gold)");
+                // The rarer free cards cost what the cards window asks for their next level.
+                int cost = item.id == "GetRarerFreeCards" ? cardsBoostWindow.RarerCardsCost : item.GoldCost;
+                PopUpManager.Instance.ShowPopUp(() => { PopUpManager.Instance.ClosePopUp(); buyBooster(item, cost); }, GameManager.Instance.GetBoosterBuyDescription(item) + " (" + cost + " gold)");
             }
         }
 
-        void buyBooster(ShopItemData item)
+        void buyBooster(ShopItemData item, int cost)
         {
-            int missingGold = item.GoldCost - GameManager.Instance.GetShopManager().CurrentGold;
+            int missingGold = cost - GameManager.Instance.GetShopManager().CurrentGold;
             if (missingGold > 0)
             {
                 PopUpManager.Instance.ShowPopUp("You need " + missingGold + " more gold to buy this item.");
@@ -85,7 +90,7 @@ namespace WildWestSaga.IAP
                 return;
             }
 
-            BuyBoosterEvent(item, item.GoldCost);
+            BuyBoosterEvent(item, cost);
             if (BoughtSomething != null)
             {
                 BoughtSomething();

@@ -73,6 +73,8 @@ namespace Game.Tests
             Run("click CardsBoostWindowManager.BuyBooster KeepMoreFreeCards");
             Assert.Contains("ShopManager.goldText: 20", Screen);
             Assert.Equal(2, (int)save["CardBoosterGetAmount"]);
+            Run("click IAPManager.BuyItem GetRarerFreeCards"); // the shop asks the window's price
+            Assert.Contains("(50 gold)", Screen);
         }
 
         [Fact]
