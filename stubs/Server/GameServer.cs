@@ -136,6 +136,12 @@ namespace GameServerStandIn
 
         private string respond(string route, Dictionary<string, string> request)
         {
+            // An older version is only told to update: nothing is done for its request.
+            string version;
+            if (request.TryGetValue("version", out version) && int.Parse(version) < (int)Settings["latestVersion"])
+            {
+                return new JObject { ["success"] = true, ["crypt"] = Crypt.Encrypt(new JObject { ["getLatestVersion"] = Settings["latestVersion"] }.ToString(Formatting.None), Secret) }.ToString(Formatting.None);
+            }
             Player player;
             if (!Players.TryGetValue(request["id"], out player))
             {
@@ -153,7 +159,7 @@ namespace GameServerStandIn
                 answer = new JObject { ["error"] = refused.Message };
                 success = false;
             }
-            addSideChannels(answer, player, request);
+            addSideChannels(answer, player);
             if (!string.IsNullOrEmpty(playersFile))
             {
                 File.WriteAllText(playersFile, JsonConvert.SerializeObject(Players, Formatting.Indented));
@@ -169,13 +175,8 @@ namespace GameServerStandIn
         /// <summary>
         /// The keys that NetworkManagerAdapter reads from every answer.
         /// </summary>
-        private void addSideChannels(JObject answer, Player player, Dictionary<string, string> request)
+        private void addSideChannels(JObject answer, Player player)
         {
-            string version;
-            if (request.TryGetValue("version", out version) && int.Parse(version) < (int)Settings["latestVersion"])
-            {
-                answer["getLatestVersion"] = Settings["latestVersion"];
-            }
             JToken offer = Settings["offer"];
             if (offer.Type == JTokenType.Object && DateTime.UtcNow >= (DateTime)offer["start"] && DateTime.UtcNow <= (DateTime)offer["end"])
             {

@@ -213,6 +213,7 @@ namespace Game.Tests
                 Run("type SettingsController.voucherInputField WELCOME100", "click SettingsController.SubmitVoucher");
                 Assert.Contains("Update to continue!", Screen);
                 Assert.DoesNotContain("Gold Coins", Screen);
+                Assert.Empty(Server.Players[id].Vouchers);
             }
             finally
             {
