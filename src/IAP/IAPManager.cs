@@ -29,6 +29,7 @@ namespace WildWestSaga.IAP
         [Tooltip("The shop's items, from src/Data/IAPManager.json.")]
         [SerializeField]
         private ShopItemData[] items;
+
         [SerializeField]
         private CardsBoost.CardsBoostWindowManager cardsBoostWindow;
 
