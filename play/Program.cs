@@ -75,6 +75,12 @@ namespace Play
                 case "key":
                     EngineLoop.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), rest));
                     break;
+                case "open":
+                    // What the tab button that opens a screen does: its object switches on again, OnEnable runs.
+                    GameObject screen = find(rest).gameObject;
+                    screen.SetActive(false);
+                    screen.SetActive(true);
+                    break;
                 case "wait":
                     Wait(double.Parse(rest, System.Globalization.CultureInfo.InvariantCulture));
                     return !EngineLoop.QuitRequested;

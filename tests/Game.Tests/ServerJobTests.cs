@@ -179,6 +179,14 @@ namespace Game.Tests
             Run("click StyleButtonHandler.ChangeStyleState");
             Assert.NotEqual(before, styleButton.sprite);
             Assert.Equal((int)StyleController.Instance.Style, new ProgressDataHandler(JObject.Parse(ObscuredPrefs.GetString(LAST_SAVE))).style);
+
+            // The next launch: opening the screens shows the saved name and the log-in's family.
+            lock (Server.Players)
+                Server.Players["child-" + uid] = new Player { Id = "child-" + uid, ParentUid = uid };
+            Start();
+            Run("open ParentController", "open SettingsController");
+            Assert.Contains("ParentController.familySizeText: 2", Screen);
+            Assert.Contains("SettingsController.usernameTextField: " + gm.progressData.username, Screen);
         }
 
         [Fact]
