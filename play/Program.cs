@@ -141,17 +141,19 @@ namespace Play
                 ?? throw new ArgumentException("no such component: " + name);
         }
 
-        // What a button's onClick does: calls the method on the script with the typed arguments.
+        // What a button's onClick does: calls the method, on the named script or another script of its object, with the typed arguments.
         static void click(string rest)
         {
             string[] words = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             int dot = words[0].LastIndexOf('.');
-            MonoBehaviour target = find(words[0].Substring(0, dot));
+            MonoBehaviour named = find(words[0].Substring(0, dot)), target = null;
             string method = words[0].Substring(dot + 1);
             MethodInfo m = null;
-            for (Type t = target.GetType(); m == null && t != null; t = t.BaseType)
-                m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                    .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == words.Length - 1);
+            foreach (MonoBehaviour mb in named.gameObject.GetComponentsInChildren<MonoBehaviour>(true).Where(s => s.gameObject == named.gameObject).Prepend(named))
+                for (Type t = mb.GetType(); m == null && t != null; t = t.BaseType)
+                    if ((m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                        .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == words.Length - 1)) != null)
+                        target = mb;
             if (m == null)
                 throw new ArgumentException("no such method: " + words[0]);
             object[] values = m.GetParameters().Select((p, i) => p.ParameterType.IsEnum ? Enum.Parse(p.ParameterType, words[i + 1])

@@ -111,6 +111,8 @@ namespace Game.Tests
             Assert.Contains("market://details?id=com.belritia.wildwestsaga", Application.OpenedURLs);
             Assert.Contains("ShopManager.goldText: 5", Screen);
             Assert.True(child("RateGamePopUpHandler.thankRatePopUpGo").activeSelf);
+            Run("click RateGamePopUpHandler.Hide", "key Escape");
+            Assert.Contains("Are you sure you want to exit?", Screen);
         }
 
         [Fact]
