@@ -13,6 +13,9 @@ namespace Play
 {
     public static class Program
     {
+        // Between pause and resume: the engine runs no frames for a paused app.
+        static bool paused;
+
         public static int Main(string[] args)
         {
             Start(Environment.GetEnvironmentVariable("GAME_SERVER_URL"), DataDir());
@@ -48,6 +51,7 @@ namespace Play
                 GameManager.BASE_URL = serverUrl;
                 GameManager.BASE_ASSETS_URL = serverUrl;
             }
+            paused = false;
             GameManager gm = Scene.Build(dataDir);
             EngineLoop.Frame();
             return gm;
@@ -87,8 +91,10 @@ namespace Play
                 case "pause":
                     EngineLoop.SendApplicationFocus(false);
                     EngineLoop.SendApplicationPause(true);
+                    paused = true;
                     break;
                 case "resume":
+                    paused = false;
                     EngineLoop.SendApplicationPause(false);
                     EngineLoop.SendApplicationFocus(true);
                     break;
@@ -101,17 +107,19 @@ namespace Play
                     Console.WriteLine("unknown command: " + words[0]);
                     break;
             }
-            EngineLoop.Frame();
+            if (!paused)
+                EngineLoop.Frame();
             return !EngineLoop.QuitRequested;
         }
 
-        // Runs frames in step with the wall clock, which the game's own code reads.
+        // Runs frames in step with the wall clock, which the game's own code reads; paused, only the clock runs.
         public static void Wait(double seconds)
         {
             var clock = System.Diagnostics.Stopwatch.StartNew();
             for (int i = 1; i * EngineLoop.Step <= seconds + 1e-6 && !EngineLoop.QuitRequested; i++)
             {
-                EngineLoop.Frame();
+                if (!paused)
+                    EngineLoop.Frame();
                 int ahead = (int)(i * EngineLoop.Step * 1000 - clock.ElapsedMilliseconds);
                 if (ahead > 0)
                     System.Threading.Thread.Sleep(ahead);

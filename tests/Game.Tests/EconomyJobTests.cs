@@ -117,7 +117,8 @@ namespace Game.Tests
             var sack = Find<WildWestSaga.SackBonus.SackBonusHandler>();
             typeof(WildWestSaga.SackBonus.SackBonusHandler).GetProperty("ActiveBonusEndTs").SetValue(sack, sack.ActiveBonusEndTs - hour);
             double before = gm.GetMoneyHandler().Cash.Amount;
-            Run("resume");
+            // Paused, the sack's Update doesn't run to end its boost.
+            Run("wait 0.1", "resume");
 
             // 1 a second: x2 dancer and x2 piano for the hour, x2 sack for its first ten minutes.
             Assert.InRange(gm.GetMoneyHandler().Cash.Amount - before, 16780, 16810);
