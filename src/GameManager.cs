@@ -433,7 +433,7 @@ namespace WildWestSaga {
                 }
             }
             // check profit booster
-            if (profitBooster.Data.GetExpirationDateTime().Ticks > System.DateTime.UtcNow.Ticks && profitBooster.Data.GetExpirationDateTime().Ticks < endDt.Ticks) {
+            if (profitBooster.Data.GetExpirationDateTime().Ticks > System.DateTime.UtcNow.Ticks) {
                 DateTime boosterExpDt = profitBooster.Data.GetExpirationDateTime();
                 if (boosterExpDt.Ticks < endDt.Ticks) {
                     bonuses.Add(new TimestampBonus(boosterExpDt.Ticks, 2, "piano"));
@@ -1483,6 +1483,7 @@ namespace WildWestSaga {
 
         void onDailyRewardClosed() {
             dailyRewardsWindowHandler.CollectEvent -= onCollectDailyReward;
+            dailyRewardsWindowHandler.ClosedWindowEvent -= onDailyRewardClosed;
         }
 
         void onCollectDailyReward(DailyCheckIn.DailyCheckInReward reward) {
@@ -1498,7 +1499,8 @@ namespace WildWestSaga {
 
             dailyRewardsWindowHandler.ShowWindow(modConsDays, getDailyRewardAmount(reward), isCollected, consecutiveDaysFull);
             // Handlers are added on every show. Collect removes itself in requestCollect and on
-            // window close, which keeps repeated shows from granting twice.
+            // window close, where the close handler removes itself too, which keeps repeated shows
+            // from granting twice.
             dailyRewardsWindowHandler.CollectEvent += onCollectDailyReward;
             dailyRewardsWindowHandler.ClosedWindowEvent += onDailyRewardClosed;
         }

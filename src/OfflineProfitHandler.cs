@@ -132,6 +132,7 @@ namespace WildWestSaga {
             window.Show();
             // Resets the ad state on each Show, so the player can double once per popup.
             watchedAd = false;
+            infoPanelAnim.SetBool("watchedAd", watchedAd);
             Invoke("playIdle", Random.Range(3f, 5f));
         }
 

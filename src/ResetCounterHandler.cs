@@ -37,10 +37,10 @@ namespace WildWestSaga
 				double moneyAmount = moneyHandler.AreaProfits;
 				double pioneerAmount = pionMan.AreaPioneers;
 				// Time is the money still needed to reach the reset pioneer count, divided by the
-				// profit rate. Zero profit gives Infinity, which is caught below; a negative value
-				// means the target is already met.
+				// profit rate. Zero profit gives Infinity (NaN when nothing is needed either), which
+				// is caught below; a negative value means the target is already met.
 				double time = Math.Ceiling((Math.Pow(444 * (reqReset + pioneerAmount), 2.2857) - Math.Pow(444 * pioneerAmount, 2.2857)) / profitsPerSecond);
-				if (double.IsInfinity(time))
+				if (double.IsInfinity(time) || double.IsNaN(time))
 				{
 					showTimeTxt.text = "Infinity";
 				}

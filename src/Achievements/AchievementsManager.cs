@@ -158,10 +158,11 @@ namespace Achievements
         }
 
         /// <summary>
-        /// Claiming only forwards the event and does not recount. StagesCompleted picks up a new
-        /// claim at the next stage reached or at the next LoadAchievements.
+        /// A claim recounts before it is forwarded, so StagesCompleted and Perfectionist include it
+        /// at once.
         /// </summary>
         void onStageClaimed(IAchievementData obj){
+            checkStages();
             if(StageClaimedEvent != null){
                 StageClaimedEvent(obj);
             }

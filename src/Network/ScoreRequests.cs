@@ -2,6 +2,7 @@ using Belritia.Network;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Newtonsoft.Json;
 using System;
+using System.Globalization;
 using Belritia.Social;
 using Newtonsoft.Json.Linq;
 using Belritia.Tools;
@@ -22,9 +23,9 @@ namespace WildWestSaga.Network {
 
         public void SubmitScore(Action<JObject> callback, double score) {
             initData();
-            // Formatted with the current culture, so the decimal separator depends on the device
-            // locale.
-            data.Add("score", score.ToString());
+            // Formatted with the invariant culture, so the decimal separator is a point on every
+            // device.
+            data.Add("score", score.ToString(CultureInfo.InvariantCulture));
             networkManager.PostRequest(networkManager.MURL(URL_SUBMIT), data, callback);
         }
 

@@ -25,6 +25,10 @@ namespace WildWestSaga.Profile
             updateStyleImageSprite(StyleController.Instance.Style);
         }
 
+        private void OnDestroy() {
+            StyleController.Instance.ChangedStyleEvent -= onChangedStyle;
+        }
+
         #endregion UnityMethods
 
         private void onChangedStyle(Styles newStyle) {

@@ -96,6 +96,10 @@ namespace WildWestSaga.Ranks
 			{
 				Destroy(rankRows[x].gameObject);
 			}
+			for (int x = 0; x < rankRowsInactive.Count; x++)
+			{
+				Destroy(rankRowsInactive[x]);
+			}
 
 			ranksScore = new RanksData();
 			ranksResets = new RanksData();
@@ -252,7 +256,10 @@ namespace WildWestSaga.Ranks
 			}
 			previousY = contentRT.anchoredPosition.y;
 
-			storeNetwork.FetchScoresByUsername(onFetchedUsernameScored, getActiveRankingType(), username, FETCH_SCORES_RANGE);
+			// An answer that arrives after the tab has changed belongs to another category and is
+			// dropped.
+			RankingType requestedRank = selectedRank;
+			storeNetwork.FetchScoresByUsername((JObject data) => { if (requestedRank == selectedRank) onFetchedUsernameScored(data); }, getActiveRankingType(), username, FETCH_SCORES_RANGE);
 
 			requestPending = true;
 		}
@@ -267,7 +274,8 @@ namespace WildWestSaga.Ranks
 			}
 			previousY = contentRT.anchoredPosition.y;
 
-			storeNetwork.FetchScoresByRank(onFetchedScores, getActiveRankingType(), newTargetRank, custom_scores_range);
+			RankingType requestedRank = selectedRank;
+			storeNetwork.FetchScoresByRank((JObject data) => { if (requestedRank == selectedRank) onFetchedScores(data); }, getActiveRankingType(), newTargetRank, custom_scores_range);
 
 			requestPending = true;
 		}

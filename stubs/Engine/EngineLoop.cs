@@ -108,7 +108,8 @@ namespace UnityEngine
             Debug.LogException(e);
         }
 
-        // Switches each destroyed object off (OnDisable), marks it and its children destroyed and takes it out of the hierarchy.
+        // Switches each destroyed object off (OnDisable), sends OnDestroy to the scripts that woke, marks it and its children
+        // destroyed and takes it out of the hierarchy.
         static void destroyPending()
         {
             GameObject[] list = toDestroy.ToArray();
@@ -127,7 +128,11 @@ namespace UnityEngine
         {
             foreach (Component c in g.components)
             {
-                if (c is MonoBehaviour mb) behaviours.Remove(mb);
+                if (c is MonoBehaviour mb)
+                {
+                    behaviours.Remove(mb);
+                    if (mb.awoken) Send(mb, "OnDestroy");
+                }
                 c.destroyed = true;
             }
             foreach (Transform child in g.transform)

@@ -352,8 +352,7 @@ namespace GameServerStandIn
 
         private JObject submitScore(Player player, Dictionary<string, string> request)
         {
-            // the game sends the score in its current culture
-            player.Score = double.Parse(request["score"]);
+            player.Score = double.Parse(request["score"], CultureInfo.InvariantCulture);
             return new JObject { ["rank"] = ranking("score").IndexOf(player) + 1 };
         }
 

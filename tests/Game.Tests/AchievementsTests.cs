@@ -50,10 +50,7 @@ namespace Game.Tests
             tap.ClaimStage();
             tap.ClaimStage();
 
-            // The claimed total reaches Perfectionist at the next stage reached: 2 claimed
-            // stages pass its first goal, 2.
-            manager.GetAchievement(AchievementIds.Great_Family).SetProgress(5);
-
+            // The claims alone move Perfectionist: 2 claimed stages pass its first goal, 2.
             Assert.Equal(2, tap.GetStagesClaimed());
             Assert.Equal(2, manager.StagesCompleted);
             Assert.Equal(1, manager.GetAchievement(AchievementIds.Perfectionist).GetStagesReached());
@@ -79,10 +76,12 @@ namespace Game.Tests
             Assert.Equal(6, tap.GetStagesReached());
             Assert.Equal(3, manager.StagesCompleted);
             Assert.Equal(35 * 20 + 8 + 1 + 1, manager.StagesTotal);
-            Assert.Equal(new[] { AchievementIds.Perfectionist }, stages);
+            // The claims moved Perfectionist before the save (goals 2 and 3): the load raises no stage.
+            Assert.Equal(2, manager.GetAchievement(AchievementIds.Perfectionist).GetStagesReached());
+            Assert.Empty(stages);
 
             tap.SetProgress(15);
-            Assert.Equal(AchievementIds.Tap_Achievements, stages[1]);
+            Assert.Equal(new[] { AchievementIds.Tap_Achievements }, stages);
             Assert.Same(tap, manager.Achievements[(int)AchievementIds.Tap_Achievements]);
         }
     

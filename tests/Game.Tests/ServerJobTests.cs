@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using Achievements;
 using CodeStage.AntiCheat.ObscuredTypes;
@@ -119,7 +120,14 @@ namespace Game.Tests
                 Run("click RanksManager.window.Show");
                 Assert.True(Fields.Get<GameObject>(rows().Single(r => r.username == gm.progressData.username), "highlightBg").activeSelf);
 
-                Run("click RanksManager.SwitchCurrentRankMode");
+                // The tab changes before the top players' answer is in: it stays out of the resets.
+                Find<RanksManager>().SwitchCurrentRankMode();
+                Find<RanksCategoryHandler>("RanksCategoryHandler[1]").Select();
+                Run("wait 0.3");
+                Assert.Contains("RanksManager.ScoreText: RESETS", Screen);
+                Assert.Equal("Rival7", rows().First().username);
+
+                Run("wait 0.7", "click RanksCategoryHandler[0].Select", "wait 0.3");
                 Assert.Equal("Rival49", rows().First().username);
                 Assert.Contains("RanksManager.TopTenText: YOUR RANK", Screen);
                 // Scrolled down to the end of the page: the next ranks are fetched.
@@ -127,9 +135,13 @@ namespace Game.Tests
                 Run("wait 0.2");
                 Assert.Contains(rows(), r => r.username == "Rival9");
 
-                Run("click RanksCategoryHandler[1].Select");
-                Assert.Contains("RanksManager.ScoreText: RESETS", Screen);
-                Assert.Equal("Rival7", rows().First().username);
+                // A device that writes a decimal comma still sends its score with a point.
+                CultureInfo culture = CultureInfo.CurrentCulture;
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                Fields.Get<WildWestSaga.Network.NetworkRequests>(gm, "netReqs").RequestsScore.SubmitScore(null, 1234.5);
+                CultureInfo.CurrentCulture = culture;
+                Run("wait 0.3");
+                Assert.Equal(1234.5, Server.Players[PlayerInfo.GetId()].Score);
             }
             finally
             {
@@ -179,6 +191,12 @@ namespace Game.Tests
             Run("click StyleButtonHandler.ChangeStyleState");
             Assert.NotEqual(before, styleButton.sprite);
             Assert.Equal((int)StyleController.Instance.Style, new ProgressDataHandler(JObject.Parse(ObscuredPrefs.GetString(LAST_SAVE))).style);
+            // Once the button is gone, a style changed elsewhere no longer reaches it.
+            UnityEngine.Object.Destroy(Find<StyleButtonHandler>().gameObject);
+            Run("wait 0.1");
+            before = styleButton.sprite;
+            StyleController.Instance.InvertStyle();
+            Assert.Equal(before, styleButton.sprite);
 
             // The next launch: opening the screens shows the saved name and the log-in's family.
             lock (Server.Players)
