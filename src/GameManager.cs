@@ -139,14 +139,14 @@ namespace WildWestSaga {
 
         private WindowHandlerBase resetPopUpWindow;
 
-        ObscuredBool isCheat = (ObscuredBool)false;
-        ObscuredBool showCheatPopUp = (ObscuredBool)false;
+        ObscuredBool isCheat = false;
+        ObscuredBool showCheatPopUp = false;
 
         bool requestedLogInToday = false;
 
         Network.NetworkRequests netReqs;
 
-        static ObscuredBool isPaused = (ObscuredBool)false;
+        static ObscuredBool isPaused = false;
 
         /// <summary>
         /// collector manager index
@@ -514,7 +514,7 @@ namespace WildWestSaga {
             iapManager.BuyBoosterEvent += onBuyBooster;
             iapManager.CheckProgressEvent += onCheckProgress;
 
-            offlineProfitHandler.DoubleProfits += onOfflineProfitsProfitsDoubled;
+            offlineProfitHandler.DoubleProfits += onOfflineProfitsDoubled;
         }
 
         void onVoucherClaimed(string code) {
@@ -632,8 +632,8 @@ namespace WildWestSaga {
                 case SackBonus.SackBonusHandler.RandomBonusType.Profits:
                     // The profit reward is the city profits divided by the modifier, rounded, and
                     // never less than 1.
-                    ObscuredDouble bonusProfit = (ObscuredDouble)((double)GetMoneyHandler().CityProfits / sackBonusHandler.BonusModifier);
-                    bonusProfit = (ObscuredDouble)Math.Max(Math.Round((double)bonusProfit), 1);
+                    ObscuredDouble bonusProfit = GetMoneyHandler().CityProfits / sackBonusHandler.BonusModifier;
+                    bonusProfit = Math.Max(Math.Round(bonusProfit), 1);
                     moneyHandler.AddCash(bonusProfit);
                     break;
                 default:
@@ -705,7 +705,7 @@ namespace WildWestSaga {
             // ANALYTICS
             if (isSaveFileUnlocked) {
                 int areaNumber = GameProgressStatics.GetAreaIndex(((Pioneers.PioneersManager)managers[pioneersIndex]).CurrentData.CityIndex);
-                analytics.LifetimeCash((double)moneyHandler.AreaProfits, areaNumber);
+                analytics.LifetimeCash(moneyHandler.AreaProfits, areaNumber);
             }
 
         }
@@ -758,7 +758,7 @@ namespace WildWestSaga {
             return cardId;
         }
 
-        // grant random card of a qualitys
+        // grant random card of a quality
         public int GrantRandomCard(CardQualityType q) {
             List<int> possibleCardIds = GameDataHandler.Instance.GetCardIds(q);
             int cardId = possibleCardIds[UnityEngine.Random.Range(0, possibleCardIds.Count)];
@@ -777,9 +777,9 @@ namespace WildWestSaga {
             cards.AddRange(Cards.CardsManager.GetCardsByChances(probabilities, amountOfCards));
 
             progressData.cardsbought += amountOfCards;
-            Cards.CardsManager colMan = (Cards.CardsManager)managers[cardIndex];
+            Cards.CardsManager cardMan = (Cards.CardsManager)managers[cardIndex];
 
-            colMan.AddCards(cards.ToArray());
+            cardMan.AddCards(cards.ToArray());
             ((ScriptManagers.ShopManager)managers[shopIndex]).UseUpGold(goldCost);
 
             earnedCardsShowcaseMan.ShowCards(cards);
@@ -1009,7 +1009,7 @@ namespace WildWestSaga {
             playResetMovie();
 
             // Firebase resetgame analytic
-            Belritia.Analytics.FirebaseAnalyticsAdapter.Instance.LogEvent("user_progress_reset", new Belritia.Analytics.FirebaseParameters("town", (long)resetsCount), new Belritia.Analytics.FirebaseParameters("withGold", withGold.ToString()));
+            Belritia.Analytics.FirebaseAnalyticsAdapter.Instance.LogEvent("user_progress_reset", new Belritia.Analytics.FirebaseParameters("town", resetsCount), new Belritia.Analytics.FirebaseParameters("withGold", withGold.ToString()));
             Belritia.Analytics.FirebaseAnalyticsAdapter.Instance.LogEvent("level_up", "level", resetsCount);
         }
 
@@ -1158,7 +1158,7 @@ namespace WildWestSaga {
         /// Adds the offline profit a second time, since showOfflineProfits already credited it
         /// once.
         /// </summary>
-        void onOfflineProfitsProfitsDoubled(InfiniteNumber profit) {
+        void onOfflineProfitsDoubled(InfiniteNumber profit) {
             moneyHandler.AddCash(profit.Amount);
         }
 
@@ -1240,7 +1240,7 @@ namespace WildWestSaga {
             if (profit > 0) {
                 moneyHandler.AddCash(profit);
                 if (showAd) {
-                    offlineProfitHandler.UpdateInfo(new TimeSpan(DateTime.UtcNow.Ticks - lastSaveTs), new InfiniteNumber((ObscuredDouble)profit));
+                    offlineProfitHandler.UpdateInfo(new TimeSpan(DateTime.UtcNow.Ticks - lastSaveTs), new InfiniteNumber(profit));
                     offlineProfitHandler.Show();
                 }
 
@@ -1310,9 +1310,9 @@ namespace WildWestSaga {
         public double GetMakeItRainProfit(int hours) {
             Businesses.BusinessesManager colMan = GetCollectorsManager();
             InfiniteNumber profitPerSecond = new InfiniteNumber();
-            profitPerSecond.SetAmount((ObscuredDouble)(colMan.GetProfitsPerSecond() * hours * 3600));
+            profitPerSecond.SetAmount(colMan.GetProfitsPerSecond() * hours * 3600);
 
-            return (ObscuredDouble)profitPerSecond.Amount;
+            return profitPerSecond.Amount;
         }
 
         public string GetBoosterBuyDescription(IAP.ShopItemData buyItem) {
@@ -1320,7 +1320,7 @@ namespace WildWestSaga {
 
             switch (buyItem.id) {
                 case "MakeItRain":
-                    InfiniteNumber inf = new InfiniteNumber((ObscuredDouble)GetMakeItRainProfit((int)buyItem.AdditionalValue));
+                    InfiniteNumber inf = new InfiniteNumber(GetMakeItRainProfit((int)buyItem.AdditionalValue));
                     desc.Append(Regex.Replace(buyItem.DescriptionExtended, "{x}", inf.ToStringMinimal("n2", false)));
                     break;
                 case "TuneThePiano":
@@ -1376,7 +1376,7 @@ namespace WildWestSaga {
             switch (boosterToBuy.id) {
                 case "MakeItRain":
                     // getting value as int as it represets hours from config file
-                    InfiniteNumber profit = new InfiniteNumber((ObscuredDouble)GetMakeItRainProfit((int)boosterToBuy.AdditionalValue));
+                    InfiniteNumber profit = new InfiniteNumber(GetMakeItRainProfit((int)boosterToBuy.AdditionalValue));
                     moneyHandler.AddCash(profit.Amount);
                     progressData.boostHoursBought += (int)boosterToBuy.AdditionalValue;
                     break;
@@ -1414,7 +1414,7 @@ namespace WildWestSaga {
         }
 
         bool checkDailyReward(ProgressDataHandler newData, bool showWindow) {
-            bool certificatesWereReset = false;
+            bool dailyWasReset = false;
             // check to show daily reward window
             long lastDailyReward = newData.dailyRewardsLastLogIn;
             int consDaysFull = newData.dailyRewardsDays;
@@ -1441,12 +1441,12 @@ namespace WildWestSaga {
                 progressData.dailyRewardsCollected = false;
                 resetDay();
                 Achievements.AchievementsManager.Instance.GetAchievement(Achievements.AchievementIds.Always_Here).IncrementByOne();
-                certificatesWereReset = true;
+                dailyWasReset = true;
             } else if (days < 0) {
                 // NOT normal, the days went back
                 progressData.UpdateDailyRewardTimestamp(0);
                 progressData.dailyRewardsCollected = false;
-                certificatesWereReset = true;
+                dailyWasReset = true;
             } else {
                 // same day, update
                 bool collected = newData.dailyRewardsCollected;
@@ -1459,10 +1459,10 @@ namespace WildWestSaga {
 
             dailyLogInHandler.ChangeIsCollected(progressData.dailyRewardsCollected);
 
-            return certificatesWereReset;
+            return dailyWasReset;
         }
 
-        // happens on RESUME on LOAD and at MIDGNIGHT
+        // happens on RESUME on LOAD and at MIDNIGHT
         void resetDay() {
             // do all necessary resets
             Cards.ShopPack.ResetDailyPurchases();
@@ -1509,21 +1509,21 @@ namespace WildWestSaga {
         InfiniteNumber getDailyRewardAmount(DailyCheckIn.DailyCheckInReward reward) {
             switch (reward.Reward) {
                 case DailyCheckIn.RewardType.Gold:
-                    return new InfiniteNumber((ObscuredDouble)(double)reward.Amount);
+                    return new InfiniteNumber(reward.Amount);
                 case DailyCheckIn.RewardType.Cash:
                     // The amount is in hours and is converted to seconds.
-                    ObscuredDouble cash = ((Businesses.BusinessesManager)managers[businessesIndex]).GetProfitAmountForDuration(false, (int)reward.Amount * 60 * 60);
+                    ObscuredDouble cash = ((Businesses.BusinessesManager)managers[businessesIndex]).GetProfitAmountForDuration(false, reward.Amount * 60 * 60);
                     return new InfiniteNumber(cash);
                 case DailyCheckIn.RewardType.Cards:
                     int amountOfCards = 0;
                     for (int i = 0; i < reward.CardAmounts.Length; ++i) {
                         amountOfCards += reward.CardAmounts[i];
                     }
-                    return new InfiniteNumber((ObscuredDouble)(double)amountOfCards);
+                    return new InfiniteNumber(amountOfCards);
                 case DailyCheckIn.RewardType.Dancer:
-                    return new InfiniteNumber((ObscuredDouble)(double)reward.Amount);
+                    return new InfiniteNumber(reward.Amount);
                 case DailyCheckIn.RewardType.Piano:
-                    return new InfiniteNumber((ObscuredDouble)(double)reward.Amount);
+                    return new InfiniteNumber(reward.Amount);
                 default:
                     Debug.LogException(new System.Exception("Unkown daily reward type: " + reward.Reward));
                     return new InfiniteNumber();
@@ -1534,10 +1534,10 @@ namespace WildWestSaga {
             switch (reward.Reward) {
                 case DailyCheckIn.RewardType.Gold:
                     ScriptManagers.ShopManager shopMan = (ScriptManagers.ShopManager)managers[shopIndex];
-                    shopMan.GrantFreeGold((int)(double)getDailyRewardAmount(reward).Amount);
+                    shopMan.GrantFreeGold((int)getDailyRewardAmount(reward).Amount);
                     break;
                 case DailyCheckIn.RewardType.Cash:
-                    InfiniteNumber profit = new InfiniteNumber((ObscuredDouble)GetMakeItRainProfit((int)reward.Amount));
+                    InfiniteNumber profit = new InfiniteNumber(GetMakeItRainProfit(reward.Amount));
                     moneyHandler.AddCash(profit.Amount);
                     break;
                 case DailyCheckIn.RewardType.Cards:
@@ -1553,10 +1553,10 @@ namespace WildWestSaga {
                     break;
                 case DailyCheckIn.RewardType.Dancer:
                     // The amount is in hours of ad bonus.
-                    adsHandler.AddBonusTicks(new System.TimeSpan((int)reward.Amount, 0, 0).Ticks);
+                    adsHandler.AddBonusTicks(new System.TimeSpan(reward.Amount, 0, 0).Ticks);
                     break;
                 case DailyCheckIn.RewardType.Piano:
-                    profitBooster.ActivateBooster((int)reward.Amount * 60 * 60, true);
+                    profitBooster.ActivateBooster(reward.Amount * 60 * 60, true);
                     break;
                 default:
                     Debug.LogException(new System.Exception("Unkown daily reward type: " + reward.Reward));
@@ -1579,7 +1579,7 @@ namespace WildWestSaga {
             // reset snapshot.
             if (new TimeSpan(System.DateTime.UtcNow.Ticks - lastTimestamp).Ticks < -1L) {
                 // popup to the player
-                showCheatPopUp = (ObscuredBool)true;
+                showCheatPopUp = true;
                 // The revert runs before the pop-up is built and isCheat is set. This is because
                 // revertToLastResetNoButton clears isCheat so the reset snapshot can be loaded and
                 // re-saved.
@@ -1592,7 +1592,7 @@ namespace WildWestSaga {
                 cheatPopUp.DisableClickOnFade();
                 cheatPopUp.DisableKeyboardInput();
 
-                isCheat = (ObscuredBool)true;
+                isCheat = true;
             } else {
                 // Clearing the flag re-enables updateProgress and saveState, which both refuse to
                 // run while isCheat is set.
@@ -1602,7 +1602,7 @@ namespace WildWestSaga {
         }
 
         void hideCheatPopUp() {
-            showCheatPopUp = (ObscuredBool)false;
+            showCheatPopUp = false;
             PopUp.PopUpManager.Instance.ClosePopUp();
         }
 
@@ -1663,15 +1663,12 @@ namespace WildWestSaga {
 
                 shopMan.SetGold(newData.gold, newData.GoldSpent, newData.GoldGained);
 
-                int tempcityIndex = newData.cityIndex;
-                double temppioneersTarget = newData.pioneersTarget;
-                double tempsupporters = newData.supporters;
-                ObscuredDouble[] tempsupportersarr = new ObscuredDouble[newData.citiesSupporters.Length];
-                for (int i = 0; i < tempsupportersarr.Length; ++i) {
-                    tempsupportersarr[i] = (ObscuredDouble)newData.citiesSupporters[i];
+                ObscuredDouble[] citiesSupporters = new ObscuredDouble[newData.citiesSupporters.Length];
+                for (int i = 0; i < citiesSupporters.Length; ++i) {
+                    citiesSupporters[i] = newData.citiesSupporters[i];
                 }
 
-                pionMan.SetCityData(tempcityIndex, temppioneersTarget, tempsupporters, tempsupportersarr);
+                pionMan.SetCityData(newData.cityIndex, newData.pioneersTarget, newData.supporters, citiesSupporters);
                 // The area is switched before businesses are reset and their levels applied, so
                 // the levels land on the businesses of the loaded area.
                 changeArea(GameProgressStatics.GetAreaIndex(pionMan.CurrentData.CityIndex));
@@ -1867,7 +1864,7 @@ namespace WildWestSaga {
         /// </summary>
         void revertToLastResetNoButton() {
             // otherwise the autosave stops from saving everything
-            isCheat = (ObscuredBool)false;
+            isCheat = false;
             LoadFile(getFileName(LAST_RESET));
             saveState(getFileName(LAST_RESET));
         }
@@ -1879,7 +1876,7 @@ namespace WildWestSaga {
         /// </summary>
         bool updateProgress() { // returns true if the progress was updated, false if it ain't cuz of cheating
             if (isSaveFileUnlocked && !isCheat) {
-                Cards.CardsManager metroMan = ((Cards.CardsManager)managers[cardIndex]);
+                Cards.CardsManager cardMan = ((Cards.CardsManager)managers[cardIndex]);
                 Businesses.BusinessesManager colMan = GetCollectorsManager();
                 Pioneers.PioneersManager pionMan = ((Pioneers.PioneersManager)managers[pioneersIndex]);
                 ScriptManagers.ShopManager shopMan = ((ScriptManagers.ShopManager)managers[shopIndex]);
@@ -1888,14 +1885,14 @@ namespace WildWestSaga {
                 bool[] investorUpgradesBought = ((Upgrades.UpgradesManager)managers[upgradesIndex]).GetListBought(Upgrades.UpgradesManager.Tabs.Investor);
 
                 progressData.resets = resetsCount;
-                progressData.cash = (double)moneyHandler.Cash.Amount;
-                progressData.cityProfits = (double)moneyHandler.CityProfits;
-                progressData.areaProfits = (double)moneyHandler.AreaProfits;
-                progressData.lifetimeProfits = (double)moneyHandler.LifetimeProfits.Amount;
-                progressData.pioneers = (double)pionMan.CurrentData.CurrentPioneers.Amount;
-                progressData.pioneersSacrificed = (double)pionMan.CurrentData.SacrificedPioneers.Amount;
-                progressData.pioneersCurrentSacrificed = (double)pionMan.CurrentData.CurrentSacrificedPioneers.Amount;
-                progressData.gold = (int)shopMan.CurrentGold;
+                progressData.cash = moneyHandler.Cash.Amount;
+                progressData.cityProfits = moneyHandler.CityProfits;
+                progressData.areaProfits = moneyHandler.AreaProfits;
+                progressData.lifetimeProfits = moneyHandler.LifetimeProfits.Amount;
+                progressData.pioneers = pionMan.CurrentData.CurrentPioneers.Amount;
+                progressData.pioneersSacrificed = pionMan.CurrentData.SacrificedPioneers.Amount;
+                progressData.pioneersCurrentSacrificed = pionMan.CurrentData.CurrentSacrificedPioneers.Amount;
+                progressData.gold = shopMan.CurrentGold;
                 progressData.GoldSpent = shopMan.TotalSpentGold;
                 progressData.GoldGained = shopMan.TotalBoughtGold;
                 progressData.SetBusinessesLevels(colMan.GetBusinessesPaidLevels());
@@ -1923,12 +1920,12 @@ namespace WildWestSaga {
 
                 // cities and pioneers data
                 progressData.cityIndex = pionMan.CurrentData.CityIndex;
-                progressData.pioneersTarget = (double)pionMan.CurrentData.TargetPioneers.Amount;
-                progressData.supporters = (double)pionMan.CurrentData.Settlers.Amount;
+                progressData.pioneersTarget = pionMan.CurrentData.TargetPioneers.Amount;
+                progressData.supporters = pionMan.CurrentData.Settlers.Amount;
                 progressData.SetCitySupporters(pionMan.CurrentData.CitiesSettlers);
 
                 // cards data
-                progressData.SetCardAmounts(metroMan.CardAmounts);
+                progressData.SetCardAmounts(cardMan.CardAmounts);
 
                 progressData.CardAdsChancesIndex = cardAdMan.ActiveChancesIndex;
                 progressData.CardAdsKept = cardAdMan.CardsKept;
@@ -2094,7 +2091,7 @@ namespace WildWestSaga {
                 if (!requestedLogInToday) {
                     // The clock check runs again before logging in. Its result is not used here,
                     // but a detected change still reverts progress.
-                    bool prevCheatHack = checkCheat(progressData.lastSaveTs);
+                    checkCheat(progressData.lastSaveTs);
                     requestedLogInToday = true;
 
                     netReqs.RequestsPlayer.Login((JObject response) => {

@@ -27,9 +27,9 @@ namespace WildWestSaga
 
         public InfiniteNumber Cash { get; private set; } = new InfiniteNumber();
 
-        public ObscuredDouble CityProfits { get; private set; } = (ObscuredDouble)0d;
+        public ObscuredDouble CityProfits { get; private set; } = 0d;
 
-        public ObscuredDouble AreaProfits { get; private set; } = (ObscuredDouble)0d;
+        public ObscuredDouble AreaProfits { get; private set; } = 0d;
 
         public InfiniteNumber LifetimeProfits { get; private set; } = new InfiniteNumber();
 
@@ -58,8 +58,8 @@ namespace WildWestSaga
         public void AddCash(double amount)
         {
             Cash.SetAmount(Cash.Amount + amount);
-            CityProfits = (ObscuredDouble)(CityProfits + amount);
-            AreaProfits = (ObscuredDouble)(AreaProfits + amount);
+            CityProfits = CityProfits + amount;
+            AreaProfits = AreaProfits + amount;
             LifetimeProfits.SetAmount(LifetimeProfits.Amount + amount);
         }
 
@@ -92,12 +92,12 @@ namespace WildWestSaga
 
         public void SetCityProfits(double amount)
         {
-            CityProfits = (ObscuredDouble)amount;
+            CityProfits = amount;
         }
 
         public void SetAreaProfits(double amount)
         {
-            AreaProfits = (ObscuredDouble)amount;
+            AreaProfits = amount;
         }
 
         public void SetLifeTimeEarnings(double amount)
@@ -111,12 +111,12 @@ namespace WildWestSaga
         public void Reset(bool withGold)
         {
             Cash.SetAmount(0);
-            CityProfits = (ObscuredDouble)0d;
+            CityProfits = 0d;
         }
 
         public void ResetAreaProfits()
         {
-            AreaProfits = (ObscuredDouble)0d;
+            AreaProfits = 0d;
         }
 
         #endregion

@@ -40,7 +40,7 @@ namespace WildWestSaga {
 
         private void initialise() {
             rectT = GetComponent<RectTransform>();
-            AchievementsManager.Instance.StageChangedEvent += new AchievementsManager.ActionAchievement(onStageChanged);
+            AchievementsManager.Instance.StageChangedEvent += onStageChanged;
         }
 
         private void onStageChanged(IAchievementData achD) {

@@ -57,7 +57,7 @@ namespace WildWestSaga {
         public const string PREFS_KEY_FIRST_TIMER = "firstTimer";
 
         private void Awake() {
-            window.HideWindowEvent += new WindowHandlerBase.Action(onHideWindow);
+            window.HideWindowEvent += onHideWindow;
         }
 
         /// <summary>
@@ -160,13 +160,13 @@ namespace WildWestSaga {
             // Removes the handlers before adding them, so repeated taps do not subscribe twice and
             // double the reward.
             removeAdListeners();
-            AdsFrameworkManagerAdapter.Instance.AdWatchedEvent += new AdsFrameworkManagerAdapter.Action(onAdWatch);
-            AdsFrameworkManagerAdapter.Instance.AdWatchErrorEvent += new AdsFrameworkManagerAdapter.Action(onAdWatchError);
+            AdsFrameworkManagerAdapter.Instance.AdWatchedEvent += onAdWatch;
+            AdsFrameworkManagerAdapter.Instance.AdWatchErrorEvent += onAdWatchError;
         }
 
         private void removeAdListeners() {
-            AdsFrameworkManagerAdapter.Instance.AdWatchedEvent -= new AdsFrameworkManagerAdapter.Action(onAdWatch);
-            AdsFrameworkManagerAdapter.Instance.AdWatchErrorEvent -= new AdsFrameworkManagerAdapter.Action(onAdWatchError);
+            AdsFrameworkManagerAdapter.Instance.AdWatchedEvent -= onAdWatch;
+            AdsFrameworkManagerAdapter.Instance.AdWatchErrorEvent -= onAdWatchError;
         }
 
         private void onAdWatchError() {

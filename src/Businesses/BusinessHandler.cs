@@ -168,7 +168,7 @@ namespace WildWestSaga.Businesses
             paidLevel += count;
             if (LevelUpEvent != null)
             {
-                LevelUpEvent(this, count, (ObscuredDouble)cost);
+                LevelUpEvent(this, count, cost);
             }
         }
 

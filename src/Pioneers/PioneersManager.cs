@@ -97,7 +97,7 @@ namespace WildWestSaga.Pioneers
             int area = GameProgressStatics.GetAreaIndex(CurrentData.CityIndex);
             if (CurrentData.CityIndex < CurrentData.CitiesSettlers.Length)
             {
-                CurrentData.CitiesSettlers[CurrentData.CityIndex] = (ObscuredDouble)claim;
+                CurrentData.CitiesSettlers[CurrentData.CityIndex] = claim;
             }
             CurrentData.Settlers.SetAmount(CurrentData.Settlers.Amount + claim);
             CurrentData.CurrentPioneers.SetAmount(CurrentData.CurrentPioneers.Amount + claim);
