@@ -23,7 +23,7 @@ namespace WildWestSaga
                 }
                 else
                 {
-                    //Make sure to avoid subsription duplications.
+                    //Make sure to avoid subscription duplications.
                     GameManager.AssetBundleMapHandler.LoadedEvent -= onLoadedBackgrounds;
                     // Unsubscribing first keeps one handler even if the era changes several times
                     // before loading ends.

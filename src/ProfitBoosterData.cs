@@ -17,9 +17,9 @@ namespace WildWestSaga
             // Expiry is the last surge plus the duration in ticks, plus ClicksToSpeedCooldown
             // seconds. For example, 36,000,000,000 ticks (1 h) with a cooldown of 30 gives 1 h 30
             // s.
-            DateTime nowDate = new DateTime(LastProfitSurgeTs + BoosterDurationInTicks);
-            nowDate = nowDate.AddSeconds(ClicksToSpeedCooldown);
-            return nowDate;
+            DateTime expirationDate = new DateTime(LastProfitSurgeTs + BoosterDurationInTicks);
+            expirationDate = expirationDate.AddSeconds(ClicksToSpeedCooldown);
+            return expirationDate;
         }
     }
 }

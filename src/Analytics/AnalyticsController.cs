@@ -17,7 +17,7 @@ namespace WildWestSaga.Analytics
     public class AnalyticsController : MonoBehaviour
     {
         private int intervalMin = 2;
-        private long initTimeTics;
+        private long initTimeTicks;
         private long curTime;
         private int playingTimeMin;
 
@@ -257,7 +257,7 @@ namespace WildWestSaga.Analytics
 
         /// <summary>
         /// Stepped thresholds: 10-100 by 10, 200-1000 by 100, 1500-10000 by 500, 11000-20000 by
-        /// 1000, 30000-100000 by 10000, 200000-1000000 by 100000, which fills 79 slots.
+        /// 1000, 30000-100000 by 10000, 200000-1000000 by 100000, which fills 64 of the 80 slots.
         /// </summary>
         private int[] TargetsLog()
         {
@@ -300,7 +300,7 @@ namespace WildWestSaga.Analytics
                 iter++;
             }
 
-            // Slot 80 is int.MaxValue, reachable only by a count equal to int.MaxValue.
+            // Slot 64 is int.MaxValue, reachable only by a count equal to int.MaxValue.
             res[iter] = int.MaxValue;
 
             return res;
@@ -322,7 +322,7 @@ namespace WildWestSaga.Analytics
         {
             // Install time is stored as UTC ticks, so the difference is a wall-clock span, not
             // play time.
-            TimeSpan difference = new TimeSpan(DateTime.UtcNow.Ticks - initTimeTics);
+            TimeSpan difference = new TimeSpan(DateTime.UtcNow.Ticks - initTimeTicks);
             // Rounded up, so any part of the first day counts as day 1.
             int daysSinceInstall = Mathf.CeilToInt((float)difference.TotalDays);
 
@@ -341,7 +341,7 @@ namespace WildWestSaga.Analytics
             }
 
             // The "0" default of GetPrefsString keeps Parse from failing on a missing key.
-            initTimeTics = long.Parse(GetPrefsString("initTimeAnalytics"));
+            initTimeTicks = long.Parse(GetPrefsString("initTimeAnalytics"));
 
             if (!HasKey("playingTimeAnalytics"))
             {

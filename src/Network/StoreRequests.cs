@@ -15,7 +15,7 @@ namespace WildWestSaga.Network {
         public const string ITEMLIST = "store/item-list";
         public const string URL_ORDER = "player/order";
         public const string REQUEST_ORDER = "store/request-order";
-        public const string Finalize_ORDER = "store/finalize-order";
+        public const string FINALIZE_ORDER = "store/finalize-order";
 
         public StoreRequests(NetworkManager networkManager) : base(networkManager) {
 
@@ -57,7 +57,7 @@ namespace WildWestSaga.Network {
             initData();
             data.Add("orderId", orderId);
             data.Add("success", success);
-            networkManager.PostRequest(networkManager.MURL(Finalize_ORDER), data, callback);
+            networkManager.PostRequest(networkManager.MURL(FINALIZE_ORDER), data, callback);
         }
 
     }

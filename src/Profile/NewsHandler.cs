@@ -10,7 +10,7 @@ namespace WildWestSaga.Profile
         [SerializeField] private Text bodyText;
         #endregion Variables
 
-        #region PublicMmethods
+        #region PublicMethods
         /// <summary>
         /// Called once per entry by NewsController. Both Text references must be assigned in the
         /// inspector.

@@ -53,7 +53,7 @@ namespace WildWestSaga.Ranks
 
 		private readonly string[] RankingTypeNames = new string[] { "SCORE", "RESETS", "CHILD RESETS" };
 
-		private ScoreRequests storeNetwork;
+		private ScoreRequests scoreNetwork;
 		private bool requestPending;
 
 		private float previousHeight;
@@ -196,9 +196,9 @@ namespace WildWestSaga.Ranks
 			}
 		}
 
-		public void AssignScoreNetwork(ScoreRequests newStoreNetwork)
+		public void AssignScoreNetwork(ScoreRequests newScoreNetwork)
 		{
-			storeNetwork = newStoreNetwork;
+			scoreNetwork = newScoreNetwork;
 		}
 
 		public void OpenEditUsernamePopUp()
@@ -259,12 +259,12 @@ namespace WildWestSaga.Ranks
 			// An answer that arrives after the tab has changed belongs to another category and is
 			// dropped.
 			RankingType requestedRank = selectedRank;
-			storeNetwork.FetchScoresByUsername((JObject data) => { if (requestedRank == selectedRank) onFetchedUsernameScored(data); }, getActiveRankingType(), username, FETCH_SCORES_RANGE);
+			scoreNetwork.FetchScoresByUsername((JObject data) => { if (requestedRank == selectedRank) onFetchedUsernameScores(data); }, getActiveRankingType(), username, FETCH_SCORES_RANGE);
 
 			requestPending = true;
 		}
 
-		private void requestRanks(int newTargetRank, int custom_scores_range)
+		private void requestRanks(int newTargetRank, int scoresRange)
 		{
 			activeRanks.LastTargetRank = newTargetRank;
 			previousHeights[(int)selectedRank] = contentRT.rect.height;
@@ -275,7 +275,7 @@ namespace WildWestSaga.Ranks
 			previousY = contentRT.anchoredPosition.y;
 
 			RankingType requestedRank = selectedRank;
-			storeNetwork.FetchScoresByRank((JObject data) => { if (requestedRank == selectedRank) onFetchedScores(data); }, getActiveRankingType(), newTargetRank, custom_scores_range);
+			scoreNetwork.FetchScoresByRank((JObject data) => { if (requestedRank == selectedRank) onFetchedScores(data); }, getActiveRankingType(), newTargetRank, scoresRange);
 
 			requestPending = true;
 		}
@@ -341,7 +341,7 @@ namespace WildWestSaga.Ranks
 			showUpdatedRanks(true);
 		}
 
-		private void onFetchedUsernameScored(JObject data)
+		private void onFetchedUsernameScores(JObject data)
 		{
 			// The server's target is taken as the anchor rank so later paging compares against the
 			// user's position, not a requested number.
