@@ -216,7 +216,7 @@ namespace Achievements
             ach = AchievementsDict[AchievementIds.Tap_Achievements] as AchievementDataDouble;
 
             // i is reassigned at the start of every block and only used for the id cast in Setup.
-            int i = 0;
+            int i = (int)AchievementIds.Tap_Achievements;
             // One title per stage; all 20 are identical here.
             string[] titles = { "True Tap","True Tap","True Tap","True Tap","True Tap","True Tap","True Tap","True Tap","True Tap","True Tap","True Tap","True Tap","True Tap","True Tap","True Tap","True Tap","True Tap","True Tap","True Tap","True Tap" };
             // {x} is left in the text as written; nothing in this file replaces it.
@@ -232,10 +232,8 @@ namespace Achievements
             trophies.Add(13,"Silver");
             trophies.Add(16,"Gold");
 
-            // Each block passes (AchievementIds)i as the id, not the key it fetched. i must
-            // therefore equal the underlying value of the enum member looked up at the top of the
-            // same block. A mismatch would give this object another achievement's id while it
-            // stays stored under its own key.
+            // Each block passes (AchievementIds)i as the id, and i is taken from the key fetched at
+            // the top of the same block.
             ach.Setup(
                 achievementId: (AchievementIds)i,
                 titles: titles,
@@ -249,8 +247,7 @@ namespace Achievements
             //BUSINESSES_NET_WORTH
             ach = AchievementsDict[AchievementIds.Businesses_Net_Worth] as AchievementDataDouble;
 
-            // Must match the underlying value of Businesses_Net_Worth.
-            i = 1;
+            i = (int)AchievementIds.Businesses_Net_Worth;
             // The title array line-wraps but still holds exactly 20 entries.
             string[] titles_bnw = { "The Magnificent Spender","The Magnificent Spender","The Magnificent Spender","The Magnificent Spender","The Magnificent Spender","The Magnificent Spender","The Magnificent Spender",
                 "The Magnificent Spender","The Magnificent Spender","The Magnificent Spender","The Magnificent Spender","The Magnificent Spender","The Magnificent Spender","The Magnificent Spender","The Magnificent Spender",
@@ -287,8 +284,7 @@ namespace Achievements
             //piano_player
             ach = AchievementsDict[AchievementIds.Piano_Player] as AchievementDataDouble;
 
-            // Must match the underlying value of Piano_Player.
-            i = 2;
+            i = (int)AchievementIds.Piano_Player;
             string[] titles_pp = { "Honky Tonk Around The Clock","Honky Tonk Around The Clock","Honky Tonk Around The Clock","Honky Tonk Around The Clock","Honky Tonk Around The Clock","Honky Tonk Around The Clock","Honky Tonk Around The Clock",
                 "Honky Tonk Around The Clock","Honky Tonk Around The Clock","Honky Tonk Around The Clock","Honky Tonk Around The Clock","Honky Tonk Around The Clock","Honky Tonk Around The Clock","Honky Tonk Around The Clock","Honky Tonk Around The Clock","Honky Tonk Around The Clock",
                 "Honky Tonk Around The Clock","Honky Tonk Around The Clock","Honky Tonk Around The Clock","Honky Tonk Around The Clock" };
@@ -319,8 +315,7 @@ namespace Achievements
             //BUSINESSMAN - 3
             ach = AchievementsDict[AchievementIds.Businessman] as AchievementDataDouble;
 
-            // Must match the underlying value of Businessman.
-            i = 3;
+            i = (int)AchievementIds.Businessman;
             // This achievement has 8 stages, not 20. Titles, descriptions, goals and rewards all
             // have length 8.
             string[] titles_bm = { "The Business Whisperer","The Business Whisperer","The Business Whisperer","The Business Whisperer","The Business Whisperer","The Business Whisperer","The Business Whisperer",
@@ -350,8 +345,7 @@ namespace Achievements
             //town_marshal - 4
             ach = AchievementsDict[AchievementIds.Town_Marshal] as AchievementDataDouble;
 
-            // Must match the underlying value of Town_Marshal.
-            i = 4;
+            i = (int)AchievementIds.Town_Marshal;
             string[] titles_tm = { "Justice Comes To Dodge","Justice Comes To Dodge","Justice Comes To Dodge","Justice Comes To Dodge","Justice Comes To Dodge","Justice Comes To Dodge","Justice Comes To Dodge",
                 "Justice Comes To Dodge","Justice Comes To Dodge","Justice Comes To Dodge","Justice Comes To Dodge","Justice Comes To Dodge","Justice Comes To Dodge","Justice Comes To Dodge","Justice Comes To Dodge",
                 "Justice Comes To Dodge","Justice Comes To Dodge","Justice Comes To Dodge","Justice Comes To Dodge","Justice Comes To Dodge" };
@@ -378,8 +372,7 @@ namespace Achievements
             //great_founder - 5
             ach = AchievementsDict[AchievementIds.Great_Founder] as AchievementDataDouble;
 
-            // Must match the underlying value of Great_Founder.
-            i = 5;
+            i = (int)AchievementIds.Great_Founder;
             string[] titles_gf = { "That’s How The West Was Won","That’s How The West Was Won","That’s How The West Was Won","That’s How The West Was Won","That’s How The West Was Won","That’s How The West Was Won","That’s How The West Was Won",
                 "That’s How The West Was Won","That’s How The West Was Won","That’s How The West Was Won","That’s How The West Was Won","That’s How The West Was Won","That’s How The West Was Won","That’s How The West Was Won","That’s How The West Was Won",
                 "That’s How The West Was Won","That’s How The West Was Won","That’s How The West Was Won","That’s How The West Was Won","That’s How The West Was Won" };
@@ -407,8 +400,7 @@ namespace Achievements
             //great_family  - 6
             ach = AchievementsDict[AchievementIds.Great_Family] as AchievementDataDouble;
 
-            // Must match the underlying value of Great_Family.
-            i = 6;
+            i = (int)AchievementIds.Great_Family;
             string[] titles_gfa = { "Big House On The Prairie","Big House On The Prairie","Big House On The Prairie","Big House On The Prairie","Big House On The Prairie","Big House On The Prairie","Big House On The Prairie",
                 "Big House On The Prairie","Big House On The Prairie","Big House On The Prairie","Big House On The Prairie","Big House On The Prairie","Big House On The Prairie","Big House On The Prairie","Big House On The Prairie",
                 "Big House On The Prairie","Big House On The Prairie","Big House On The Prairie","Big House On The Prairie","Big House On The Prairie" };
@@ -438,8 +430,7 @@ namespace Achievements
             //cards_collected - 7
             ach = AchievementsDict[AchievementIds.Cards_Collected] as AchievementDataDouble;
 
-            // Must match the underlying value of Cards_Collected.
-            i = 7;
+            i = (int)AchievementIds.Cards_Collected;
             string[] titles_cc = { "All Of A Kind","All Of A Kind","All Of A Kind","All Of A Kind","All Of A Kind","All Of A Kind","All Of A Kind",
                 "All Of A Kind","All Of A Kind","All Of A Kind","All Of A Kind","All Of A Kind","All Of A Kind","All Of A Kind","All Of A Kind",
                 "All Of A Kind","All Of A Kind","All Of A Kind","All Of A Kind","All Of A Kind" };
@@ -470,8 +461,7 @@ namespace Achievements
             //unique_cards_collected - 8
             ach = AchievementsDict[AchievementIds.Unique_Cards_Collected] as AchievementDataDouble;
 
-            // Must match the underlying value of Unique_Cards_Collected.
-            i = 8;
+            i = (int)AchievementIds.Unique_Cards_Collected;
             string[] titles_ucc = { "Fine Card Stud","Fine Card Stud","Fine Card Stud","Fine Card Stud","Fine Card Stud","Fine Card Stud","Fine Card Stud",
                 "Fine Card Stud","Fine Card Stud","Fine Card Stud","Fine Card Stud","Fine Card Stud","Fine Card Stud","Fine Card Stud","Fine Card Stud",
                 "Fine Card Stud","Fine Card Stud","Fine Card Stud","Fine Card Stud","Fine Card Stud" };
@@ -502,8 +492,7 @@ namespace Achievements
             //great_leader - 9
             ach = AchievementsDict[AchievementIds.Great_Leader] as AchievementDataDouble;
 
-            // Must match the underlying value of Great_Leader.
-            i = 9;
+            i = (int)AchievementIds.Great_Leader;
             string[] titles_gl = { "Westward Expansion","Westward Expansion","Westward Expansion","Westward Expansion","Westward Expansion","Westward Expansion","Westward Expansion",
                 "Westward Expansion","Westward Expansion","Westward Expansion","Westward Expansion","Westward Expansion","Westward Expansion","Westward Expansion","Westward Expansion",
                 "Westward Expansion","Westward Expansion","Westward Expansion","Westward Expansion","Westward Expansion" };
@@ -531,8 +520,7 @@ namespace Achievements
             //Mayor - 10
             ach = AchievementsDict[AchievementIds.Mayor] as AchievementDataDouble;
 
-            // Must match the underlying value of Mayor.
-            i = 10;
+            i = (int)AchievementIds.Mayor;
             string[] titles_mayor = { "Home Sweet Home","Home Sweet Home","Home Sweet Home","Home Sweet Home","Home Sweet Home","Home Sweet Home","Home Sweet Home",
                 "Home Sweet Home","Home Sweet Home","Home Sweet Home","Home Sweet Home","Home Sweet Home","Home Sweet Home","Home Sweet Home","Home Sweet Home",
                 "Home Sweet Home","Home Sweet Home","Home Sweet Home","Home Sweet Home","Home Sweet Home" };
@@ -561,8 +549,7 @@ namespace Achievements
             //Facebook - 11
             ach = AchievementsDict[AchievementIds.Facebook] as AchievementDataDouble;
 
-            // Must match the underlying value of Facebook.
-            i = 11;
+            i = (int)AchievementIds.Facebook;
             // One stage only. All four arrays have length 1, and trophies may only use key 0.
             string[] titles_fb = { "The Tycoon Social Club"};
             string[] descriptions_fb = { "Like Wild West Saga on Facebook"};
@@ -584,8 +571,7 @@ namespace Achievements
             //Belritia like - 12
             ach = AchievementsDict[AchievementIds.Belritia_Like] as AchievementDataDouble;
 
-            // Must match the underlying value of the key fetched just above.
-            i = 12;
+            i = (int)AchievementIds.Belritia_Like;
             string[] titles_tame = { "The Good, The Bad and the Developer"};
             string[] descriptions_tame = { "Like Belritia on Facebook "};
             // One stage only, so every array in this block has length 1.
@@ -608,8 +594,7 @@ namespace Achievements
             //always_here - 13
             ach = AchievementsDict[AchievementIds.Always_Here] as AchievementDataDouble;
 
-            // Must match the underlying value of Always_Here.
-            i = 13;
+            i = (int)AchievementIds.Always_Here;
             string[] titles_ah = { "To You I Will Always Return","To You I Will Always Return","To You I Will Always Return","To You I Will Always Return","To You I Will Always Return","To You I Will Always Return","To You I Will Always Return",
                 "To You I Will Always Return","To You I Will Always Return","To You I Will Always Return","To You I Will Always Return","To You I Will Always Return","To You I Will Always Return","To You I Will Always Return","To You I Will Always Return",
                 "To You I Will Always Return","To You I Will Always Return","To You I Will Always Return","To You I Will Always Return","To You I Will Always Return" };
@@ -636,8 +621,7 @@ namespace Achievements
             //perfectionist - 14
             ach = AchievementsDict[AchievementIds.Perfectionist] as AchievementDataDouble;
 
-            // Must match the underlying value of Perfectionist.
-            i = 14;
+            i = (int)AchievementIds.Perfectionist;
             string[] titles_perf = { "For A Few Achievements More","For A Few Achievements More","For A Few Achievements More","For A Few Achievements More","For A Few Achievements More","For A Few Achievements More",
                 "For A Few Achievements More","For A Few Achievements More","For A Few Achievements More","For A Few Achievements More","For A Few Achievements More","For A Few Achievements More","For A Few Achievements More",
                 "For A Few Achievements More","For A Few Achievements More","For A Few Achievements More","For A Few Achievements More","For A Few Achievements More","For A Few Achievements More","For A Few Achievements More"  };
@@ -665,8 +649,7 @@ namespace Achievements
             //Collateral_Damage_Specialist / Legends Of The Fall - 15
             ach = AchievementsDict[AchievementIds.Collateral_Damage_Specialist] as AchievementDataDouble;
 
-            // Must match the underlying value of Collateral_Damage_Specialist.
-            i = 15;
+            i = (int)AchievementIds.Collateral_Damage_Specialist;
             string[] titles_col = {"Legends Of The Fall", "Legends Of The Fall", "Legends Of The Fall", "Legends Of The Fall", "Legends Of The Fall", "Legends Of The Fall", "Legends Of The Fall",
                 "Legends Of The Fall", "Legends Of The Fall", "Legends Of The Fall", "Legends Of The Fall", "Legends Of The Fall", "Legends Of The Fall", "Legends Of The Fall",
                 "Legends Of The Fall", "Legends Of The Fall", "Legends Of The Fall", "Legends Of The Fall", "Legends Of The Fall", "Legends Of The Fall" };
@@ -694,8 +677,7 @@ namespace Achievements
             //Treasury_Manager / A Tapful Of Dollars -16
             ach = AchievementsDict[AchievementIds.Treasury_Manager] as AchievementDataDouble;
 
-            // Must match the underlying value of Treasury_Manager.
-            i = 16;
+            i = (int)AchievementIds.Treasury_Manager;
             string[] titles_treasury_manager = { "A Tapful Of Dollars","A Tapful Of Dollars","A Tapful Of Dollars","A Tapful Of Dollars","A Tapful Of Dollars","A Tapful Of Dollars","A Tapful Of Dollars",
                 "A Tapful Of Dollars","A Tapful Of Dollars","A Tapful Of Dollars","A Tapful Of Dollars","A Tapful Of Dollars","A Tapful Of Dollars","A Tapful Of Dollars","A Tapful Of Dollars",
                 "A Tapful Of Dollars","A Tapful Of Dollars","A Tapful Of Dollars","A Tapful Of Dollars","A Tapful Of Dollars" };
@@ -724,8 +706,7 @@ namespace Achievements
             //advertising  - 17
             ach = AchievementsDict[AchievementIds.Advertising] as AchievementDataDouble;
 
-            // Must match the underlying value of Advertising.
-            i = 17;
+            i = (int)AchievementIds.Advertising;
             string[] titles_ad = { "Eagle Eye","Eagle Eye","Eagle Eye","Eagle Eye","Eagle Eye","Eagle Eye","Eagle Eye",
                 "Eagle Eye","Eagle Eye","Eagle Eye","Eagle Eye","Eagle Eye","Eagle Eye","Eagle Eye","Eagle Eye",
                 "Eagle Eye","Eagle Eye","Eagle Eye","Eagle Eye","Eagle Eye"  };
@@ -752,8 +733,7 @@ namespace Achievements
             //Business_0_Tycoon  - 18
             ach = AchievementsDict[AchievementIds.Business_0_Tycoon] as AchievementDataDouble;
 
-            // Must match the underlying value of Business_0_Tycoon.
-            i = 18;
+            i = (int)AchievementIds.Business_0_Tycoon;
             string[] titles_b0 = { "Potty Palooza","Potty Palooza","Potty Palooza","Potty Palooza","Potty Palooza","Potty Palooza","Potty Palooza",
                 "Potty Palooza","Potty Palooza","Potty Palooza","Potty Palooza","Potty Palooza","Potty Palooza","Potty Palooza","Potty Palooza",
                 "Potty Palooza","Potty Palooza","Potty Palooza","Potty Palooza","Potty Palooza"  };
@@ -783,8 +763,7 @@ namespace Achievements
             //Business_1_Tycoon  - 19
             ach = AchievementsDict[AchievementIds.Business_1_Tycoon] as AchievementDataDouble;
 
-            // Must match the underlying value of Business_1_Tycoon.
-            i = 19;
+            i = (int)AchievementIds.Business_1_Tycoon;
             string[] titles_b1 = { "A Rootin’ Tootin’ Shave","A Rootin’ Tootin’ Shave","A Rootin’ Tootin’ Shave","A Rootin’ Tootin’ Shave","A Rootin’ Tootin’ Shave","A Rootin’ Tootin’ Shave","A Rootin’ Tootin’ Shave",
                 "A Rootin’ Tootin’ Shave","A Rootin’ Tootin’ Shave","A Rootin’ Tootin’ Shave","A Rootin’ Tootin’ Shave","A Rootin’ Tootin’ Shave","A Rootin’ Tootin’ Shave","A Rootin’ Tootin’ Shave","A Rootin’ Tootin’ Shave",
                 "A Rootin’ Tootin’ Shave","A Rootin’ Tootin’ Shave","A Rootin’ Tootin’ Shave","A Rootin’ Tootin’ Shave","A Rootin’ Tootin’ Shave"  };
@@ -811,8 +790,7 @@ namespace Achievements
             //Business_2_Tycoon  - 20
             ach = AchievementsDict[AchievementIds.Business_2_Tycoon] as AchievementDataDouble;
 
-            // Must match the underlying value of Business_2_Tycoon.
-            i = 20;
+            i = (int)AchievementIds.Business_2_Tycoon;
             string[] titles_b2 = { "Starch Hoopla","Starch Hoopla","Starch Hoopla","Starch Hoopla","Starch Hoopla","Starch Hoopla","Starch Hoopla",
                 "Starch Hoopla","Starch Hoopla","Starch Hoopla","Starch Hoopla","Starch Hoopla","Starch Hoopla","Starch Hoopla","Starch Hoopla",
                 "Starch Hoopla","Starch Hoopla","Starch Hoopla","Starch Hoopla","Starch Hoopla"  };
@@ -838,8 +816,7 @@ namespace Achievements
             //Business_3_Tycoon  - 21
             ach = AchievementsDict[AchievementIds.Business_3_Tycoon] as AchievementDataDouble;
 
-            // Must match the underlying value of Business_3_Tycoon.
-            i = 21;
+            i = (int)AchievementIds.Business_3_Tycoon;
             string[] titles_b3 = { "Jane's Got A New Gun","Jane's Got A New Gun","Jane's Got A New Gun","Jane's Got A New Gun","Jane's Got A New Gun","Jane's Got A New Gun","Jane's Got A New Gun",
                 "Jane's Got A New Gun","Jane's Got A New Gun","Jane's Got A New Gun","Jane's Got A New Gun","Jane's Got A New Gun","Jane's Got A New Gun","Jane's Got A New Gun","Jane's Got A New Gun",
                 "Jane's Got A New Gun","Jane's Got A New Gun","Jane's Got A New Gun","Jane's Got A New Gun","Jane's Got A New Gun"  };
@@ -865,8 +842,7 @@ namespace Achievements
             //Business_4_Tycoon  - 22
             ach = AchievementsDict[AchievementIds.Business_4_Tycoon] as AchievementDataDouble;
 
-            // Must match the underlying value of Business_4_Tycoon.
-            i = 22;
+            i = (int)AchievementIds.Business_4_Tycoon;
             string[] titles_b4 = { "Beer For My Horses","Beer For My Horses","Beer For My Horses","Beer For My Horses","Beer For My Horses","Beer For My Horses","Beer For My Horses",
                 "Beer For My Horses","Beer For My Horses","Beer For My Horses","Beer For My Horses","Beer For My Horses","Beer For My Horses","Beer For My Horses","Beer For My Horses",
                 "Beer For My Horses","Beer For My Horses","Beer For My Horses","Beer For My Horses","Beer For My Horses"  };
@@ -893,8 +869,7 @@ namespace Achievements
             //Business_5_Tycoon  - 23
             ach = AchievementsDict[AchievementIds.Business_5_Tycoon] as AchievementDataDouble;
 
-            // Must match the underlying value of Business_5_Tycoon.
-            i = 23;
+            i = (int)AchievementIds.Business_5_Tycoon;
             string[] titles_b5 = { "A Better Place To Be","A Better Place To Be","A Better Place To Be","A Better Place To Be","A Better Place To Be","A Better Place To Be","A Better Place To Be",
                 "A Better Place To Be","A Better Place To Be","A Better Place To Be","A Better Place To Be","A Better Place To Be","A Better Place To Be","A Better Place To Be","A Better Place To Be",
                 "A Better Place To Be","A Better Place To Be","A Better Place To Be","A Better Place To Be","A Better Place To Be"  };
@@ -921,8 +896,7 @@ namespace Achievements
             //Business_6_Tycoon  - 24
             ach = AchievementsDict[AchievementIds.Business_6_Tycoon] as AchievementDataDouble;
 
-            // Must match the underlying value of Business_6_Tycoon.
-            i = 24;
+            i = (int)AchievementIds.Business_6_Tycoon;
             string[] titles_b6 = { "Fire And Steel","Fire And Steel","Fire And Steel","Fire And Steel","Fire And Steel","Fire And Steel","Fire And Steel",
                 "Fire And Steel","Fire And Steel","Fire And Steel","Fire And Steel","Fire And Steel","Fire And Steel","Fire And Steel","Fire And Steel",
                 "Fire And Steel","Fire And Steel","Fire And Steel","Fire And Steel","Fire And Steel"  };
@@ -948,8 +922,7 @@ namespace Achievements
             //Business_7_Tycoon  - 25
             ach = AchievementsDict[AchievementIds.Business_7_Tycoon] as AchievementDataDouble;
 
-            // Must match the underlying value of Business_7_Tycoon.
-            i = 25;
+            i = (int)AchievementIds.Business_7_Tycoon;
             string[] titles_b7 = { "My Hotel, My Rules","My Hotel, My Rules","My Hotel, My Rules","My Hotel, My Rules","My Hotel, My Rules","My Hotel, My Rules","My Hotel, My Rules",
                 "My Hotel, My Rules","My Hotel, My Rules","My Hotel, My Rules","My Hotel, My Rules","My Hotel, My Rules","My Hotel, My Rules","My Hotel, My Rules","My Hotel, My Rules",
                 "My Hotel, My Rules","My Hotel, My Rules","My Hotel, My Rules","My Hotel, My Rules","My Hotel, My Rules"  };
@@ -975,8 +948,7 @@ namespace Achievements
             //Business_8_Tycoon  - 26
             ach = AchievementsDict[AchievementIds.Business_8_Tycoon] as AchievementDataDouble;
 
-            // Must match the underlying value of Business_8_Tycoon.
-            i = 26;
+            i = (int)AchievementIds.Business_8_Tycoon;
             string[] titles_b8 = { "Life Goes On","Life Goes On","Life Goes On","Life Goes On","Life Goes On","Life Goes On","Life Goes On",
                 "Life Goes On","Life Goes On","Life Goes On","Life Goes On","Life Goes On","Life Goes On","Life Goes On","Life Goes On",
                 "Life Goes On","Life Goes On","Life Goes On","Life Goes On","Life Goes On"  };
@@ -1002,8 +974,7 @@ namespace Achievements
             //Business_9_Tycoon  - 27
             ach = AchievementsDict[AchievementIds.Business_9_Tycoon] as AchievementDataDouble;
 
-            // Must match the underlying value of Business_9_Tycoon.
-            i = 27;
+            i = (int)AchievementIds.Business_9_Tycoon;
             string[] titles_b9 = { "Placebo Effect","Placebo Effect","Placebo Effect","Placebo Effect","Placebo Effect","Placebo Effect","Placebo Effect",
                 "Placebo Effect","Placebo Effect","Placebo Effect","Placebo Effect","Placebo Effect","Placebo Effect","Placebo Effect","Placebo Effect",
                 "Placebo Effect","Placebo Effect","Placebo Effect","Placebo Effect","Placebo Effect"  };
@@ -1029,8 +1000,7 @@ namespace Achievements
             //Business_10_Tycoon  - 28
             ach = AchievementsDict[AchievementIds.Business_10_Tycoon] as AchievementDataDouble;
 
-            // Must match the underlying value of Business_10_Tycoon.
-            i = 28;
+            i = (int)AchievementIds.Business_10_Tycoon;
             string[] titles_b10 = { "Cows Make A Living","Cows Make A Living","Cows Make A Living","Cows Make A Living","Cows Make A Living","Cows Make A Living","Cows Make A Living",
                 "Cows Make A Living","Cows Make A Living","Cows Make A Living","Cows Make A Living","Cows Make A Living","Cows Make A Living","Cows Make A Living","Cows Make A Living",
                 "Cows Make A Living","Cows Make A Living","Cows Make A Living","Cows Make A Living","Cows Make A Living"  };
@@ -1057,8 +1027,7 @@ namespace Achievements
             //Business_11_Tycoon  - 29
             ach = AchievementsDict[AchievementIds.Business_11_Tycoon] as AchievementDataDouble;
 
-            // Must match the underlying value of Business_11_Tycoon.
-            i = 29;
+            i = (int)AchievementIds.Business_11_Tycoon;
             string[] titles_b11 = { "In For The Kill","In For The Kill","In For The Kill","In For The Kill","In For The Kill","In For The Kill","In For The Kill",
                 "In For The Kill","In For The Kill","In For The Kill","In For The Kill","In For The Kill","In For The Kill","In For The Kill","In For The Kill",
                 "In For The Kill","In For The Kill","In For The Kill","In For The Kill","In For The Kill"  };
@@ -1084,8 +1053,7 @@ namespace Achievements
             //Business_12_Tycoon  - 30
             ach = AchievementsDict[AchievementIds.Business_12_Tycoon] as AchievementDataDouble;
 
-            // Must match the underlying value of Business_12_Tycoon.
-            i = 30;
+            i = (int)AchievementIds.Business_12_Tycoon;
             string[] titles_b12 = { "Faster Than The Wind","Faster Than The Wind","Faster Than The Wind","Faster Than The Wind","Faster Than The Wind","Faster Than The Wind","Faster Than The Wind",
                 "Faster Than The Wind","Faster Than The Wind","Faster Than The Wind","Faster Than The Wind","Faster Than The Wind","Faster Than The Wind","Faster Than The Wind","Faster Than The Wind",
                 "Faster Than The Wind","Faster Than The Wind","Faster Than The Wind","Faster Than The Wind","Faster Than The Wind"  };
@@ -1111,8 +1079,7 @@ namespace Achievements
             //Business_13_Tycoon  - 31
             ach = AchievementsDict[AchievementIds.Business_13_Tycoon] as AchievementDataDouble;
 
-            // Must match the underlying value of Business_13_Tycoon.
-            i = 31;
+            i = (int)AchievementIds.Business_13_Tycoon;
             string[] titles_b13 = { "What Hath God Wrought","What Hath God Wrought","What Hath God Wrought","What Hath God Wrought","What Hath God Wrought","What Hath God Wrought","What Hath God Wrought",
                 "What Hath God Wrought","What Hath God Wrought","What Hath God Wrought","What Hath God Wrought","What Hath God Wrought","What Hath God Wrought","What Hath God Wrought","What Hath God Wrought",
                 "What Hath God Wrought","What Hath God Wrought","What Hath God Wrought","What Hath God Wrought","What Hath God Wrought"  };
@@ -1138,8 +1105,7 @@ namespace Achievements
             //Business_14_Tycoon  - 32
             ach = AchievementsDict[AchievementIds.Business_14_Tycoon] as AchievementDataDouble;
 
-            // Must match the underlying value of Business_14_Tycoon.
-            i = 32;
+            i = (int)AchievementIds.Business_14_Tycoon;
             string[] titles_b14 = { "Overland Express","Overland Express","Overland Express","Overland Express","Overland Express","Overland Express","Overland Express",
                 "Overland Express","Overland Express","Overland Express","Overland Express","Overland Express","Overland Express","Overland Express","Overland Express",
                 "Overland Express","Overland Express","Overland Express","Overland Express","Overland Express"  };
@@ -1166,8 +1132,7 @@ namespace Achievements
             //Business_15_Tycoon  - 33
             ach = AchievementsDict[AchievementIds.Business_15_Tycoon] as AchievementDataDouble;
 
-            // Must match the underlying value of Business_15_Tycoon.
-            i = 33;
+            i = (int)AchievementIds.Business_15_Tycoon;
             string[] titles_b15 = { "Steamer Beamer","Steamer Beamer","Steamer Beamer","Steamer Beamer","Steamer Beamer","Steamer Beamer","Steamer Beamer",
                 "Steamer Beamer","Steamer Beamer","Steamer Beamer","Steamer Beamer","Steamer Beamer","Steamer Beamer","Steamer Beamer","Steamer Beamer",
                 "Steamer Beamer","Steamer Beamer","Steamer Beamer","Steamer Beamer","Steamer Beamer"  };
@@ -1193,8 +1158,7 @@ namespace Achievements
             //Business_16_Tycoon  - 34
             ach = AchievementsDict[AchievementIds.Business_16_Tycoon] as AchievementDataDouble;
 
-            // Must match the underlying value of Business_16_Tycoon.
-            i = 34;
+            i = (int)AchievementIds.Business_16_Tycoon;
             string[] titles_b16 = { "Gambling Extravaganza","Gambling Extravaganza","Gambling Extravaganza","Gambling Extravaganza","Gambling Extravaganza","Gambling Extravaganza","Gambling Extravaganza",
                 "Gambling Extravaganza","Gambling Extravaganza","Gambling Extravaganza","Gambling Extravaganza","Gambling Extravaganza","Gambling Extravaganza","Gambling Extravaganza","Gambling Extravaganza",
                 "Gambling Extravaganza","Gambling Extravaganza","Gambling Extravaganza","Gambling Extravaganza","Gambling Extravaganza"  };
@@ -1220,8 +1184,7 @@ namespace Achievements
             //Business_17_Tycoon  - 35
             ach = AchievementsDict[AchievementIds.Business_17_Tycoon] as AchievementDataDouble;
 
-            // Must match the underlying value of Business_17_Tycoon.
-            i = 35;
+            i = (int)AchievementIds.Business_17_Tycoon;
             string[] titles_b17 = { "Material Cowboy","Material Cowboy","Material Cowboy","Material Cowboy","Material Cowboy","Material Cowboy","Material Cowboy",
                 "Material Cowboy","Material Cowboy","Material Cowboy","Material Cowboy","Material Cowboy","Material Cowboy","Material Cowboy","Material Cowboy",
                 "Material Cowboy","Material Cowboy","Material Cowboy","Material Cowboy","Material Cowboy"  };
@@ -1247,8 +1210,7 @@ namespace Achievements
             //Business_18_Tycoon  - 36
             ach = AchievementsDict[AchievementIds.Business_18_Tycoon] as AchievementDataDouble;
 
-            // Must match the underlying value of Business_18_Tycoon.
-            i = 36;
+            i = (int)AchievementIds.Business_18_Tycoon;
             string[] titles_b18 = { "Black Gold Soul","Black Gold Soul","Black Gold Soul","Black Gold Soul","Black Gold Soul","Black Gold Soul","Black Gold Soul",
                 "Black Gold Soul","Black Gold Soul","Black Gold Soul","Black Gold Soul","Black Gold Soul","Black Gold Soul","Black Gold Soul","Black Gold Soul",
                 "Black Gold Soul","Black Gold Soul","Black Gold Soul","Black Gold Soul","Black Gold Soul"  };
@@ -1274,9 +1236,7 @@ namespace Achievements
             //Business_19_Tycoon  - 37
             ach = AchievementsDict[AchievementIds.Business_19_Tycoon] as AchievementDataDouble;
 
-            // Must match the underlying value of Business_19_Tycoon. This is the highest i in the
-            // method.
-            i = 37;
+            i = (int)AchievementIds.Business_19_Tycoon;
             string[] titles_b19 = { "A Digger's Bonanza","A Digger's Bonanza","A Digger's Bonanza","A Digger's Bonanza","A Digger's Bonanza","A Digger's Bonanza","A Digger's Bonanza",
                 "A Digger's Bonanza","A Digger's Bonanza","A Digger's Bonanza","A Digger's Bonanza","A Digger's Bonanza","A Digger's Bonanza","A Digger's Bonanza","A Digger's Bonanza",
                 "A Digger's Bonanza","A Digger's Bonanza","A Digger's Bonanza","A Digger's Bonanza","A Digger's Bonanza"  };
