@@ -10,7 +10,8 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // The economy's jobs (3-7 and 23 of the plan), run from the start as a player runs them.
+    // The businesses, outlaws and upgrades, saving, pausing, the town reset and the era background,
+    // run from the start as a player runs them.
     public class EconomyJobTests : PlayerSession
     {
         const string LAST_SAVE = "dfjaldfj";

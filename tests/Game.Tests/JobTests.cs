@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // One short test for each job of the plan, run from the start as a player runs it.
+    // A new game and a continued one, run from the start as a player runs them.
     public class JobTests : PlayerSession
     {
         const string LAST_SAVE = "dfjaldfj";

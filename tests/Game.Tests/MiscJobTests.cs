@@ -7,7 +7,8 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Jobs 16, 19, 20, 22 and 24, run from the start as a player runs them.
+    // Come-back notifications, analytics milestones, sound, the rate prompt and the exit
+    // confirmation, run from the start as a player runs them.
     public class MiscJobTests : PlayerSession
     {
         static GameObject child(string name)

@@ -12,8 +12,8 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // The shop's, the cards', the bonuses' and the heroic deeds' jobs (12-15 and 17 of the plan),
-    // run from the start as a player runs them.
+    // The shop's, the cards', the bonuses' and the heroic deeds' work, run from the start as a
+    // player runs them.
     public class ShopJobTests : PlayerSession
     {
         static JObject save => JObject.Parse(ObscuredPrefs.GetString("dfjaldfj"));
