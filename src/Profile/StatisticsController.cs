@@ -35,7 +35,7 @@ namespace WildWestSaga.Profile
         /// Scratch value reused for the two profit figures, which need to be wrapped in an
         /// InfiniteNumber.
         /// </summary>
-        InfiniteNumber temNum;
+        InfiniteNumber profitNumber;
         #endregion Variables
 
         #region PublicMethods
@@ -46,13 +46,13 @@ namespace WildWestSaga.Profile
 
             // CityProfits and AreaProfits are wrapped through the constructor. Cash and the
             // pioneer counts are passed straight through.
-            temNum = new InfiniteNumber(money.CityProfits);
-            updateTextWithInfiniteNumber(sessionCityText, temNum);
-            updateTextWithInfiniteNumber(sessionCityTextBack, temNum);
+            profitNumber = new InfiniteNumber(money.CityProfits);
+            updateTextWithInfiniteNumber(sessionCityText, profitNumber);
+            updateTextWithInfiniteNumber(sessionCityTextBack, profitNumber);
 
-            temNum = new InfiniteNumber(money.AreaProfits);
-            updateTextWithInfiniteNumber(areaEarningsText, temNum);
-            updateTextWithInfiniteNumber(areaEarningsTextBack, temNum);
+            profitNumber = new InfiniteNumber(money.AreaProfits);
+            updateTextWithInfiniteNumber(areaEarningsText, profitNumber);
+            updateTextWithInfiniteNumber(areaEarningsTextBack, profitNumber);
 
             updateTextWithInfiniteNumber(totalInvestorsText, money.InvestorsManager.CurrentData.CurrentPioneers);
              updateTextWithInfiniteNumber(totalInvestorsTextBack, money.InvestorsManager.CurrentData.CurrentPioneers);
